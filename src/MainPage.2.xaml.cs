@@ -554,6 +554,189 @@ namespace e_led_me
             TimerLed.Tick += new EventHandler(appsimon_Tick);
             TimerLed.Start();
         }
+
+        /// <summary>
+        /// Plays SimonMemory[0 .. SimonPoint - 1]: a step lights its block on one tick and the
+        /// next tick darkens it. A block lit by a key is darkened the same way.
+        /// </summary>
+        private void appsimon_Tick(object sender, EventArgs e)
+        {
+            if (MyMatrix.SimonIsLight)
+            {
+                InitMatrix();
+                MyMatrix.SimonIsLight = false;
+                // After the last step the keys are taken, checked from step 0.
+                if (!MyMatrix.SimonIsEndSequence && MyMatrix.SimonPointCount == MyMatrix.SimonPoint)
+                {
+                    MyMatrix.SimonIsEndSequence = true;
+                    MyMatrix.SimonPointCount = 0;
+                }
+            }
+            else if (!MyMatrix.SimonIsEndSequence)
+            {
+                SimonLight(MyMatrix.SimonMemory[MyMatrix.SimonPointCount]);
+                MyMatrix.SimonPointCount++;
+            }
+            RefreshScreen();
+        }
+
+        /// <summary>
+        /// Lights the pressed block and checks it against the step SimonPointCount.
+        /// </summary>
+        private void UpdateSimonByUser()
+        {
+            InitMatrix();
+            SimonLight(MyMatrix.SimonUserPress);
+            RefreshScreen();
+
+            if (MyMatrix.SimonUserPress == MyMatrix.SimonMemory[MyMatrix.SimonPointCount])
+            {
+                MyMatrix.SimonPointCount++;
+                if (MyMatrix.SimonPointCount == MyMatrix.SimonPoint)
+                {
+                    // Round repeated: one step more, played faster by level.
+                    MyMatrix.SimonPoint++;
+                    switch (MyMatrix.SimonPoint)
+                    {
+                        case 2: MyMatrix.SpeedSimon = MyMatrix.SpeedSimon - 100; break;
+                        case 3: MyMatrix.SpeedSimon = MyMatrix.SpeedSimon - 50; break;
+                        case 4: MyMatrix.SpeedSimon = MyMatrix.SpeedSimon - 30; break;
+                        case 5: MyMatrix.SpeedSimon = MyMatrix.SpeedSimon - 20; break;
+                        case 6: MyMatrix.SpeedSimon = MyMatrix.SpeedSimon - 10; break;
+                    }
+                    TimerLed.Interval = TimeSpan.FromMilliseconds(MyMatrix.SpeedSimon);
+                    MyMatrix.SimonPointCount = 0;
+                    MyMatrix.SimonIsEndSequence = false;
+                }
+            }
+            else
+            {
+                if (MyMatrix.SimonPoint > MyMatrix.SimonPointRecord)
+                    MyMatrix.SimonPointRecord = MyMatrix.SimonPoint;
+
+                GameOver();
+            }
+        }
+
+        /// <summary>
+        /// Lights a block as InitMatrixSimon paints it: 0 up (blue rows 1-5), 1 right (green
+        /// columns 8-12), 2 left (red columns 1-5), 3 down (yellow rows 16-20). Value 1 keeps
+        /// the block's fill at full size; the rest stays 0, off.
+        /// </summary>
+        private void SimonLight(int block)
+        {
+            for (int i = 0; i < 20; i++)
+                for (int j = 0; j < 12; j++)
+                {
+                    if ((block == 0 && i < 5) || (block == 1 && i > 4 && i < 15 && j > 6) || (block == 2 && i > 4 && i < 15 && j < 5) || (block == 3 && i > 14))
+                        MyMatrix.MatrixLed[i, j] = 1;
+                }
+            MyMatrix.SimonIsLight = true;
+        }
+        #endregion
+
+        #region Mastermind
+
+        private void MastermindConstructor()
+        {
+            InitMatrix();
+
+            //Random of the hidden code: six pegs in six colours
+            Random rand = new Random((int)DateTime.Now.Ticks);
+            for (int i = 0; i < 6; i++)
+            {
+                MyMatrix.MastermindSolution[i] = rand.Next(6);
+            }
+            // Pegs 0-5 of the row and the marks 6-11 start at 0.
+            for (int i = 0; i < 12; i++)
+            {
+                MyMatrix.MastermindUserProposition[i] = 0;
+            }
+
+            MyMatrix.MastermindPoint = 0;
+            MyMatrix.MastermindCurrentLED = 0;
+            MyMatrix.MastermindCurrentLEDIsLightning = false;
+            MyMatrix.MastermindGoodPosition = 0;
+            MyMatrix.MastermindWrongPosition = 0;
+            MyMatrix.MastermindIsWrongPosition = false;
+            MyMatrix.MastermindIsGameFinish = false;
+            MyMatrix.MastermindSpeed = 300;
+
+            //Timergenerate
+            TimerLed = new System.Windows.Threading.DispatcherTimer();
+            TimerLed.Interval = TimeSpan.FromMilliseconds(MyMatrix.MastermindSpeed);
+            TimerLed.Tick += new EventHandler(appmastermind_Tick);
+            TimerLed.Start();
+        }
+
+        /// <summary>
+        /// Draws the current row MastermindPoint (peg k at column 11 - k, colour + 4) and blinks
+        /// the peg under the cursor.
+        /// </summary>
+        private void appmastermind_Tick(object sender, EventArgs e)
+        {
+            for (int k = 0; k < 6; k++)
+                MyMatrix.MatrixLed[MyMatrix.MastermindPoint, 11 - k] = MyMatrix.MastermindUserProposition[k] + 4;
+
+            MyMatrix.MastermindCurrentLEDIsLightning = !MyMatrix.MastermindCurrentLEDIsLightning;
+            if (!MyMatrix.MastermindCurrentLEDIsLightning)
+                MyMatrix.MatrixLed[MyMatrix.MastermindPoint, 11 - MyMatrix.MastermindCurrentLED] = 3;
+
+            RefreshScreen();
+        }
+
+        /// <summary>
+        /// Counts the row's pegs in place and of the right colour misplaced, shows them on
+        /// columns 0-5 (red in place, then white misplaced) and ends the game when the code is
+        /// found or the row is the last one.
+        /// </summary>
+        private void MastermindVerification()
+        {
+            // In place: the matched solution peg is marked in 6-11. The row is drawn as
+            // validated, in case a change came after the last tick.
+            for (int k = 0; k < 6; k++)
+            {
+                MyMatrix.MatrixLed[MyMatrix.MastermindPoint, 11 - k] = MyMatrix.MastermindUserProposition[k] + 4;
+                if (MyMatrix.MastermindUserProposition[k] == MyMatrix.MastermindSolution[k])
+                {
+                    MyMatrix.MastermindGoodPosition++;
+                    MyMatrix.MastermindUserProposition[6 + k] = 1;
+                }
+            }
+
+            // Misplaced: each other peg takes one unmarked solution peg of its colour.
+            for (int k = 0; k < 6; k++)
+            {
+                MyMatrix.MastermindIsWrongPosition = false;
+                if (MyMatrix.MastermindUserProposition[k] != MyMatrix.MastermindSolution[k])
+                {
+                    for (int m = 0; m < 6; m++)
+                    {
+                        if (!MyMatrix.MastermindIsWrongPosition && MyMatrix.MastermindUserProposition[6 + m] == 0 && MyMatrix.MastermindUserProposition[k] == MyMatrix.MastermindSolution[m])
+                        {
+                            MyMatrix.MastermindUserProposition[6 + m] = 1;
+                            MyMatrix.MastermindWrongPosition++;
+                            MyMatrix.MastermindIsWrongPosition = true;
+                        }
+                    }
+                }
+            }
+
+            for (int j = 0; j < MyMatrix.MastermindGoodPosition; j++)
+                MyMatrix.MatrixLed[MyMatrix.MastermindPoint, j] = 4;
+            for (int j = MyMatrix.MastermindGoodPosition; j < MyMatrix.MastermindGoodPosition + MyMatrix.MastermindWrongPosition; j++)
+                MyMatrix.MatrixLed[MyMatrix.MastermindPoint, j] = 2;
+
+            // Code found or row 20 used. MastermindPoint + 1 rows are used; fewer beat the record.
+            if (MyMatrix.MastermindGoodPosition == 6 || MyMatrix.MastermindPoint == 19)
+            {
+                MyMatrix.MastermindIsGameFinish = true;
+                if (MyMatrix.MastermindPoint + 1 < MyMatrix.MastermindPointRecord)
+                    MyMatrix.MastermindPointRecord = MyMatrix.MastermindPoint + 1;
+
+                GameOver();
+            }
+        }
         #endregion
     }
 }

@@ -328,16 +328,11 @@ namespace e_led_me
                     MyMatrix.TrialAd(MyMatrix.EvaluationVersionLongFR);
             }
 
-            if (MyMatrix.AppsMode)
-            {
-                // Trailer funny ad
-                if ((MyMatrix.TrailerCount != 30) && MyMatrix.IsEvaluationProgramm)
-                {
-                    NavigationService.Navigate(new Uri("/TrailerPage.xaml", UriKind.Relative));
-                }
-            }
-
-            NavigationService.Navigate(new Uri("/PageLed.xaml", UriKind.Relative));
+            // Trailer funny ad; TrailerPage goes on to the LED page itself when its wait ends.
+            if (MyMatrix.AppsMode && (MyMatrix.TrailerCount != 30) && MyMatrix.IsEvaluationProgramm)
+                NavigationService.Navigate(new Uri("/TrailerPage.xaml", UriKind.Relative));
+            else
+                NavigationService.Navigate(new Uri("/PageLed.xaml", UriKind.Relative));
         }
 
 

@@ -34,7 +34,7 @@ namespace e_led_me
         //========================================\\ 
 
         //Class qui gère isolement les réglages dans la mémoire du telephone
-        private static IsolatedStorageSettings UserConfig;
+        private static IsolatedStorageSettings UserConfig = IsolatedStorageSettings.ApplicationSettings;
 
         //Compteur de caractères affiché pour effectuer le défilement
         public static int TrailerCount;
@@ -270,34 +270,34 @@ namespace e_led_me
         public static int TetrisSpeed = 10;
 
         //différents block en fonction du niveau du joueur
-        public static int[] Block0 = { 10, 11, 12, 13 };
+        public static int[] Block0 = { 0, 0, 0, 1, 1, 0, 1, 1, 7 };
         /// <summary>
-        /// Each block is a set of cell codes copied into TetrisBlock1x/TetrisBlock1y while it
-        /// falls. Changing a value here changes the shape of that piece for every level that uses
-        /// it.
+        /// BlockN is rotation state N (CurrentTetrisBlock): four cells as (row, column) pairs at
+        /// 0 to 7, copied into TetrisBlock1x/TetrisBlock1y with an offset, and the colour at 8.
+        /// The cell order is the one the state's tests in UpdateTetris and UserPushTetris read.
         /// </summary>
-        public static int[] Block1 = { 1, 2, 12, 13 };
-        public static int[] Block2 = { 8, 9, 10, 12 };
-        public static int[] Block3 = { 10, 11, 12, 22 };
-        public static int[] Block4 = { 10, 11, 21, 22 };
-        public static int[] Block5 = { 10, 11, 12, 21 };
-        public static int[] Block6 = { 11, 12, 21, 22 };
-        public static int[] Block7 = { 0, 1, 2, 3 };
-        public static int[] Block8 = { 1, 2, 3, 11 };
-        public static int[] Block9 = { 3, 4, 5, 11 };
-        public static int[] Block10 = { 11, 12, 13, 23 };
-        public static int[] Block11 = { 10, 11, 12, 23 };
-        public static int[] Block12 = { 1, 2, 3, 13 };
-        public static int[] Block13 = { 1, 2, 12, 22 };
-        public static int[] Block14 = { 1, 2, 11, 12 };
-        public static int[] Block15 = { 1, 2, 11, 21 };
-        public static int[] Block16 = { 0, 1, 11, 12 };
+        public static int[] Block1 = { 0, 0, 1, 0, 2, 0, 3, 0, 9 };
+        public static int[] Block2 = { 0, 0, 0, 1, 0, 2, 0, 3, 9 };
+        public static int[] Block3 = { 0, 0, 0, 1, 1, 1, 1, 2, 4 };
+        public static int[] Block4 = { 0, 1, 1, 1, 1, 0, 2, 0, 4 };
+        public static int[] Block5 = { 0, 2, 0, 1, 1, 1, 1, 0, 6 };
+        public static int[] Block6 = { 0, 0, 1, 0, 1, 1, 2, 1, 6 };
+        public static int[] Block7 = { 1, 0, 1, 1, 0, 1, 1, 2, 8 };
+        public static int[] Block8 = { 0, 1, 1, 1, 1, 0, 2, 1, 8 };
+        public static int[] Block9 = { 0, 0, 0, 1, 0, 2, 1, 1, 8 };
+        public static int[] Block10 = { 0, 0, 1, 0, 1, 1, 2, 0, 8 };
+        public static int[] Block11 = { 0, 0, 1, 0, 1, 1, 1, 2, 5 };
+        public static int[] Block12 = { 2, 0, 2, 1, 0, 1, 1, 1, 5 };
+        public static int[] Block13 = { 0, 0, 0, 1, 0, 2, 1, 2, 5 };
+        public static int[] Block14 = { 0, 0, 0, 1, 1, 0, 2, 0, 5 };
+        public static int[] Block15 = { 1, 0, 1, 1, 1, 2, 0, 2, 10 };
+        public static int[] Block16 = { 0, 0, 0, 1, 1, 1, 2, 1, 10 };
         /// <summary>
-        /// Block17 and Block18 hold three cells while every other block holds four, so code reading
-        /// a block must use its Length rather than a fixed count of 4.
+        /// Families: 0 square, 1-2 line, 3-4 and 5-6 the two zigzags, 7-10 T, 11-14 J, 15-18 L.
+        /// Every state of a family has the same colour, which NewTetrisPiece reads from the first.
         /// </summary>
-        public static int[] Block17 = { 2, 12, 22 };
-        public static int[] Block18 = { 1, 2, 12 };
+        public static int[] Block17 = { 0, 0, 0, 1, 0, 2, 1, 0, 10 };
+        public static int[] Block18 = { 0, 0, 1, 0, 2, 0, 2, 1, 10 };
 
         //block actuellement en train de descendre
         public static int CurrentTetrisBlock;
@@ -784,9 +784,8 @@ namespace e_led_me
         {
             // Add throws ArgumentException when the key already exists, so each entry is written
             // with Add the first time and through the indexer afterwards. The value is boxed with
-            // the field's own type, which is what the casts in Restauration rely on. Saving this
-            // method needs UserConfig to refer to a settings instance; it never falls back to
-            // IsolatedStorageSettings.ApplicationSettings the way Restauration reads it.
+            // the field's own type, which is what the casts in Restauration rely on. UserConfig is
+            // IsolatedStorageSettings.ApplicationSettings, the store Restauration reads.
             if (!UserConfig.Contains("UserText"))
                 UserConfig.Add("UserText", UserText);
             else

@@ -375,5 +375,240 @@ namespace e_led_me
             LED15_6.Fill = MyMatrix.gradientWhite;
             LED15_7.Fill = MyMatrix.gradientWhite;
         }
+
+        #region Pacman
+
+        private void PacmanConstructor()
+        {
+            // The maze comes in with its walls (5) and food (2); the player starts in the middle
+            // and a monster in each corner.
+            for (int i = 0; i < 20; i++)
+                for (int j = 0; j < 12; j++)
+                    MyMatrix.MatrixLed[i, j] = MyMatrix.PacmanMap[i, j];
+
+            MyMatrix.PacmanPoint = 0;
+            MyMatrix.SpeedPacman = 250;
+            // -1 is no key, so the player stands still until the first key.
+            MyMatrix.PacmanUserPress = -1;
+            MyMatrix.PositionPacmanX = 9;
+            MyMatrix.PositionPacmanY = 6;
+            MyMatrix.MatrixLed[MyMatrix.PositionPacmanX, MyMatrix.PositionPacmanY] = 7;
+            MyMatrix.PositionPacmanMonster1X = 1;
+            MyMatrix.PositionPacmanMonster1Y = 1;
+            MyMatrix.PositionPacmanMonster2X = 18;
+            MyMatrix.PositionPacmanMonster2Y = 1;
+            MyMatrix.PositionPacmanMonster3X = 1;
+            MyMatrix.PositionPacmanMonster3Y = 10;
+            MyMatrix.PositionPacmanMonster4X = 18;
+            MyMatrix.PositionPacmanMonster4Y = 10;
+
+            MultifunctionDisplay("Score : ", MyMatrix.PacmanPoint.ToString(), MyMatrix.PacmanPointRecord);
+            //Timergenerate
+            TimerLed = new System.Windows.Threading.DispatcherTimer();
+            TimerLed.Interval = System.TimeSpan.FromMilliseconds(MyMatrix.SpeedPacman);
+            TimerLed.Tick += new System.EventHandler(apppacman_Tick);
+            TimerLed.Start();
+        }
+
+        private void apppacman_Tick(object sender, System.EventArgs e)
+        {
+            // The player (7, yellow) steps in the last key's direction, on Snake's axes: up and
+            // down along the first index, left raising the second and right lowering it.
+            int nextX = MyMatrix.PositionPacmanX;
+            int nextY = MyMatrix.PositionPacmanY;
+            switch (MyMatrix.PacmanUserPress)
+            {
+                case 0: nextX--; break;
+                case 1: nextY--; break;
+                case 2: nextY++; break;
+                case 3: nextX++; break;
+            }
+            // A wall stops him; each food eaten scores a point.
+            if (MyMatrix.MatrixLed[nextX, nextY] != 5)
+            {
+                if (MyMatrix.MatrixLed[nextX, nextY] == 2)
+                    MyMatrix.PacmanPoint++;
+                MyMatrix.MatrixLed[MyMatrix.PositionPacmanX, MyMatrix.PositionPacmanY] = 0;
+                MyMatrix.PositionPacmanX = nextX;
+                MyMatrix.PositionPacmanY = nextY;
+                MyMatrix.MatrixLed[nextX, nextY] = 7;
+            }
+
+            // The monsters live in their position pairs only, so the food under a monster is
+            // still in the grid when it moves on.
+            int[] monsterX = { MyMatrix.PositionPacmanMonster1X, MyMatrix.PositionPacmanMonster2X, MyMatrix.PositionPacmanMonster3X, MyMatrix.PositionPacmanMonster4X };
+            int[] monsterY = { MyMatrix.PositionPacmanMonster1Y, MyMatrix.PositionPacmanMonster2Y, MyMatrix.PositionPacmanMonster3Y, MyMatrix.PositionPacmanMonster4Y };
+            bool caught = false;
+            for (int k = 0; k < 4; k++)
+                if (monsterX[k] == MyMatrix.PositionPacmanX && monsterY[k] == MyMatrix.PositionPacmanY)
+                    caught = true;
+
+            if (!caught)
+            {
+                for (int k = 0; k < 4; k++)
+                {
+                    // Each monster draws its step: -1, 0 or 1 along the first index, and on 0 a
+                    // side step, to the right (second index down) when PacmanMonsterMove is true.
+                    MyMatrix.PacmanMonsterRandomPositionX = MyMatrix.RandomX.Next(3) - 1;
+                    MyMatrix.PacmanMonsterMove = MyMatrix.RandomY.Next(2) == 0;
+                    MyMatrix.PacmanMonsterRandomPositionY = 0;
+                    if (MyMatrix.PacmanMonsterRandomPositionX == 0)
+                    {
+                        if (MyMatrix.PacmanMonsterMove)
+                            MyMatrix.PacmanMonsterRandomPositionY = -1;
+                        else
+                            MyMatrix.PacmanMonsterRandomPositionY = 1;
+                    }
+                    if (MyMatrix.MatrixLed[monsterX[k] + MyMatrix.PacmanMonsterRandomPositionX, monsterY[k] + MyMatrix.PacmanMonsterRandomPositionY] != 5)
+                    {
+                        monsterX[k] = monsterX[k] + MyMatrix.PacmanMonsterRandomPositionX;
+                        monsterY[k] = monsterY[k] + MyMatrix.PacmanMonsterRandomPositionY;
+                    }
+                    if (monsterX[k] == MyMatrix.PositionPacmanX && monsterY[k] == MyMatrix.PositionPacmanY)
+                        caught = true;
+                }
+            }
+            MyMatrix.PositionPacmanMonster1X = monsterX[0];
+            MyMatrix.PositionPacmanMonster1Y = monsterY[0];
+            MyMatrix.PositionPacmanMonster2X = monsterX[1];
+            MyMatrix.PositionPacmanMonster2Y = monsterY[1];
+            MyMatrix.PositionPacmanMonster3X = monsterX[2];
+            MyMatrix.PositionPacmanMonster3Y = monsterY[2];
+            MyMatrix.PositionPacmanMonster4X = monsterX[3];
+            MyMatrix.PositionPacmanMonster4Y = monsterY[3];
+
+            if (caught)
+            {
+                if (MyMatrix.PacmanPoint > MyMatrix.PacmanPointRecord)
+                    MyMatrix.PacmanPointRecord = MyMatrix.PacmanPoint;
+                GameOver();
+                return;
+            }
+
+            // No food left: the maze fills again around the player.
+            bool foodLeft = false;
+            for (int i = 0; i < 20; i++)
+                for (int j = 0; j < 12; j++)
+                    if (MyMatrix.MatrixLed[i, j] == 2)
+                        foodLeft = true;
+            if (!foodLeft)
+            {
+                for (int i = 0; i < 20; i++)
+                    for (int j = 0; j < 12; j++)
+                        if (MyMatrix.MatrixLed[i, j] == 0)
+                            MyMatrix.MatrixLed[i, j] = MyMatrix.PacmanMap[i, j];
+                VibrateOn(10);
+            }
+
+            // The monsters are drawn over the maze for this refresh, red, magenta, cyan and
+            // brown, then the cells under them are put back, last first, so that two monsters
+            // on one cell leave the maze as it was.
+            int[] monsterColor = { 4, 8, 9, 10 };
+            int[] under = new int[4];
+            for (int k = 0; k < 4; k++)
+            {
+                under[k] = MyMatrix.MatrixLed[monsterX[k], monsterY[k]];
+                MyMatrix.MatrixLed[monsterX[k], monsterY[k]] = monsterColor[k];
+            }
+            RefreshScreen();
+            for (int k = 3; k >= 0; k--)
+                MyMatrix.MatrixLed[monsterX[k], monsterY[k]] = under[k];
+
+            MultifunctionDisplay("Score : ", MyMatrix.PacmanPoint.ToString(), MyMatrix.PacmanPointRecord);
+        }
+        #endregion
+
+        #region Bubble
+
+        private void BubbleConstructor()
+        {
+            // The whole panel is filled with bubbles of four colours: red, blue, green, yellow.
+            for (int i = 0; i < 20; i++)
+                for (int j = 0; j < 12; j++)
+                    MyMatrix.MatrixLed[i, j] = MyMatrix.RandomX.Next(4) + 4;
+
+            MyMatrix.BubblePoint = 0;
+            MyMatrix.BubbleCount = 0;
+            MyMatrix.SelectedColorBubble = 0;
+            MyMatrix.IsGameEnd = false;
+            MultifunctionDisplay("Score : ", MyMatrix.BubblePoint.ToString(), MyMatrix.BubblePointRecord);
+            RefreshScreen();
+        }
+
+        /// <summary>
+        /// Runs after UserSelectedLED on every tap, in every mode; it acts only in app 6. The
+        /// picked bubble bursts with the bubbles of its colour that touch it, two at least.
+        /// </summary>
+        private void UpdateBubble()
+        {
+            if (!MyMatrix.AppsMode || MyMatrix.AppItem != 6)
+                return;
+
+            MyMatrix.SelectedColorBubble = MyMatrix.MatrixLed[MyMatrix.SelectedLEDX, MyMatrix.SelectedLEDY];
+            if (MyMatrix.SelectedColorBubble == 0)
+                return;
+
+            // The group is marked -1, from the picked bubble out to each bubble of its colour
+            // touching a marked one, pass after pass until a pass marks nothing more.
+            MyMatrix.MatrixLed[MyMatrix.SelectedLEDX, MyMatrix.SelectedLEDY] = -1;
+            MyMatrix.BubbleCount = 1;
+            bool marked = true;
+            while (marked)
+            {
+                marked = false;
+                for (int i = 0; i < 20; i++)
+                    for (int j = 0; j < 12; j++)
+                        if (MyMatrix.MatrixLed[i, j] == MyMatrix.SelectedColorBubble
+                            && ((i > 0 && MyMatrix.MatrixLed[i - 1, j] == -1) || (i < 19 && MyMatrix.MatrixLed[i + 1, j] == -1)
+                            || (j > 0 && MyMatrix.MatrixLed[i, j - 1] == -1) || (j < 11 && MyMatrix.MatrixLed[i, j + 1] == -1)))
+                        {
+                            MyMatrix.MatrixLed[i, j] = -1;
+                            MyMatrix.BubbleCount++;
+                            marked = true;
+                        }
+            }
+
+            // A lone bubble does not burst.
+            if (MyMatrix.BubbleCount < 2)
+            {
+                MyMatrix.MatrixLed[MyMatrix.SelectedLEDX, MyMatrix.SelectedLEDY] = MyMatrix.SelectedColorBubble;
+                return;
+            }
+
+            // In each column the bubbles left come down toward row 19 and the top is emptied.
+            for (int j = 0; j < 12; j++)
+            {
+                int bottom = 19;
+                for (int i = 19; i >= 0; i--)
+                    if (MyMatrix.MatrixLed[i, j] > 0)
+                    {
+                        MyMatrix.MatrixLed[bottom, j] = MyMatrix.MatrixLed[i, j];
+                        bottom--;
+                    }
+                for (int i = bottom; i >= 0; i--)
+                    MyMatrix.MatrixLed[i, j] = 0;
+            }
+
+            // The points grow with the square of the group: 2 bubbles give 4, 5 give 25.
+            MyMatrix.BubblePoint = MyMatrix.BubblePoint + MyMatrix.BubbleCount * MyMatrix.BubbleCount;
+            VibrateOn(10);
+            MultifunctionDisplay("Score : ", MyMatrix.BubblePoint.ToString(), MyMatrix.BubblePointRecord);
+            RefreshScreen();
+
+            // The game ends when no two touching bubbles share a colour.
+            MyMatrix.IsGameEnd = true;
+            for (int i = 0; i < 20; i++)
+                for (int j = 0; j < 12; j++)
+                    if (MyMatrix.MatrixLed[i, j] != 0
+                        && ((i < 19 && MyMatrix.MatrixLed[i + 1, j] == MyMatrix.MatrixLed[i, j]) || (j < 11 && MyMatrix.MatrixLed[i, j + 1] == MyMatrix.MatrixLed[i, j])))
+                        MyMatrix.IsGameEnd = false;
+            if (MyMatrix.IsGameEnd)
+            {
+                if (MyMatrix.BubblePoint > MyMatrix.BubblePointRecord)
+                    MyMatrix.BubblePointRecord = MyMatrix.BubblePoint;
+                GameOver();
+            }
+        }
+        #endregion
     }
 }

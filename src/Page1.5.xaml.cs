@@ -13,6 +13,55 @@ namespace e_led_me
     {
         #region . . . Tetris . . .
         /// <summary>
+        /// Starts a game on an empty board with a new generator. The start speed of 800 ms is
+        /// slower than the first step of the speed table in VerificationLigneTetris (700 ms).
+        /// </summary>
+        private void TetrisConstructor()
+        {
+            //Construction of the application
+            InitMatrix();
+            MyMatrix.RandomX = new Random((int)DateTime.Now.Ticks);
+            MyMatrix.TetrisPoint = 0;
+            MyMatrix.TetrisSpeed = 800;
+            // A direction left from another game would block the first key press.
+            MyMatrix.MovingLed = "stop";
+
+            //first piece, drawn on the top row
+            NewTetrisPieceChoose();
+            DisplayTetris();
+            RefreshScreen();
+
+            //Timergenerate
+            TimerLed = new System.Windows.Threading.DispatcherTimer();
+            TimerLed.Interval = TimeSpan.FromMilliseconds(MyMatrix.TetrisSpeed);
+            TimerLed.Tick += new EventHandler(apptetris_Tick);
+            TimerLed.Start();
+        }
+
+        /// <summary>
+        /// One step of the fall: the piece is erased, moved one row or landed, drawn again and
+        /// shown.
+        /// </summary>
+        private void apptetris_Tick(object sender, EventArgs e)
+        {
+            ClearTetris();
+            UpdateTetris();
+            DisplayTetris();
+            RefreshScreen();
+        }
+
+        /// <summary>
+        /// Sets the piece's four cells back to 0, so the collision tests read them as free.
+        /// </summary>
+        void ClearTetris()
+        {
+            MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0]] = 0;
+            MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[1], MyMatrix.TetrisBlock1y[1]] = 0;
+            MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[2], MyMatrix.TetrisBlock1y[2]] = 0;
+            MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3]] = 0;
+        }
+
+        /// <summary>
         /// Writes the current piece's colour into its four cells in MatrixLed. A later step that
         /// finds a zero in a cell takes it as empty, so a colour value of zero would leave a drawn
         /// piece that does not block anything.

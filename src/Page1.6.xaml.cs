@@ -169,15 +169,18 @@ namespace e_led_me
         /// </summary>
         private void RotationBlockTetris() { //rotation 
 
+            // A turn that ChooseBlockTetris refuses leaves the cells as they were; the state goes
+            // back with them at the end, so CurrentTetrisBlock always matches the cells.
+            int previousTetrisBlock = MyMatrix.CurrentTetrisBlock;
+            int[] previousBlock1x = (int[])MyMatrix.TetrisBlock1x.Clone();
+            int[] previousBlock1y = (int[])MyMatrix.TetrisBlock1y.Clone();
+
             //verification si lon ne depasse pas le bord de l'écran
 
             if (MyMatrix.CurrentTetrisBlock == 1)
 
             {
 
-                // The state number changes even when ChooseBlockTetris rejects the placement.
-                // After a blocked rotation, CurrentTetrisBlock no longer matches the cells on
-                // screen.
                 MyMatrix.CurrentTetrisBlock = 2;
 
                 // Pulling the anchor one column left keeps the wider rotated shape inside the
@@ -429,6 +432,9 @@ namespace e_led_me
                     ChooseBlockTetris(MyMatrix.Block15, MyMatrix.TetrisBlock1x[1], MyMatrix.TetrisBlock1y[1]); 
   
             }
+
+            if (System.Linq.Enumerable.SequenceEqual(previousBlock1x, MyMatrix.TetrisBlock1x) && System.Linq.Enumerable.SequenceEqual(previousBlock1y, MyMatrix.TetrisBlock1y))
+                MyMatrix.CurrentTetrisBlock = previousTetrisBlock;
 
         }
 

@@ -1,0 +1,375 @@
+// Stands in for the phone: the controls of Silverlight for Windows Phone 7 that the app and its XAML use.
+// Plain: properties hold what is set, events fire, nothing is laid out or drawn.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Windows.Navigation;
+
+namespace System.Windows.Controls
+{
+    public class Control : FrameworkElement
+    {
+        public Control()
+        {
+            IsEnabled = true;
+        }
+
+        public bool IsEnabled { get; set; }
+        public Brush Foreground { get; set; }
+        public Brush Background { get; set; }
+        public double FontSize { get; set; }
+    }
+
+    public class ContentControl : Control
+    {
+        private object content;
+
+        public object Content
+        {
+            get { return content; }
+            set
+            {
+                content = value;
+                var element = value as FrameworkElement;
+                if (element != null)
+                    element.Parent = this;
+            }
+        }
+
+        internal override IEnumerable<FrameworkElement> Descendants()
+        {
+            yield return this;
+            var element = content as FrameworkElement;
+            if (element != null)
+                foreach (var inner in element.Descendants())
+                    yield return inner;
+        }
+    }
+
+    public class UserControl : Control
+    {
+        private UIElement content;
+
+        public UIElement Content
+        {
+            get { return content; }
+            set
+            {
+                content = value;
+                var element = value as FrameworkElement;
+                if (element != null)
+                    element.Parent = this;
+            }
+        }
+
+        internal override IEnumerable<FrameworkElement> Descendants()
+        {
+            yield return this;
+            var element = content as FrameworkElement;
+            if (element != null)
+                foreach (var inner in element.Descendants())
+                    yield return inner;
+        }
+    }
+
+    public class Page : UserControl
+    {
+        public NavigationService NavigationService { get; internal set; }
+
+        protected virtual void OnNavigatedTo(NavigationEventArgs e)
+        {
+        }
+
+        protected virtual void OnNavigatedFrom(NavigationEventArgs e)
+        {
+        }
+
+        internal void RaiseNavigatedTo(NavigationEventArgs e)
+        {
+            OnNavigatedTo(e);
+        }
+
+        internal void RaiseNavigatedFrom(NavigationEventArgs e)
+        {
+            OnNavigatedFrom(e);
+        }
+    }
+
+    public class UIElementCollection : Collection<UIElement>
+    {
+        private readonly FrameworkElement owner;
+
+        internal UIElementCollection(FrameworkElement owner)
+        {
+            this.owner = owner;
+        }
+
+        protected override void InsertItem(int index, UIElement item)
+        {
+            var element = item as FrameworkElement;
+            if (element != null)
+                element.Parent = owner;
+            base.InsertItem(index, item);
+        }
+    }
+
+    public class Panel : FrameworkElement
+    {
+        private readonly UIElementCollection children;
+
+        public Panel()
+        {
+            children = new UIElementCollection(this);
+        }
+
+        public Brush Background { get; set; }
+
+        public UIElementCollection Children
+        {
+            get { return children; }
+        }
+
+        internal override IEnumerable<FrameworkElement> Descendants()
+        {
+            yield return this;
+            foreach (var child in children.OfType<FrameworkElement>())
+                foreach (var inner in child.Descendants())
+                    yield return inner;
+        }
+    }
+
+    public class Grid : Panel
+    {
+    }
+
+    public class StackPanel : Panel
+    {
+    }
+
+    public class ScrollViewer : ContentControl
+    {
+    }
+
+    public class TextBlock : FrameworkElement
+    {
+        public string Text { get; set; }
+        public Brush Foreground { get; set; }
+        public double FontSize { get; set; }
+    }
+
+    public class TextBox : Control
+    {
+        public string Text { get; set; }
+    }
+
+    public class Button : ButtonBase
+    {
+    }
+
+    public class CheckBox : ToggleButton
+    {
+    }
+
+    public class RadioButton : ToggleButton
+    {
+        public string GroupName { get; set; }
+
+        /// <summary>
+        /// Checking a radio button clears the others of its group: those with the same GroupName
+        /// under the same root, or, without a GroupName, those of the same parent.
+        /// </summary>
+        protected override void OnChecked(RoutedEventArgs e)
+        {
+            IEnumerable<RadioButton> group;
+            if (GroupName == null)
+            {
+                var panel = Parent as Panel;
+                group = panel == null ? Enumerable.Empty<RadioButton>() : panel.Children.OfType<RadioButton>().Where(r => r.GroupName == null);
+            }
+            else
+            {
+                FrameworkElement root = this;
+                while (root.Parent is FrameworkElement)
+                    root = (FrameworkElement)root.Parent;
+                group = root.Descendants().OfType<RadioButton>().Where(r => r.GroupName == GroupName);
+            }
+            foreach (var other in group.ToList())
+            {
+                if (other != this && other.IsChecked == true)
+                    other.IsChecked = false;
+            }
+            base.OnChecked(e);
+        }
+    }
+
+    public class ListBoxItem : ContentControl
+    {
+        public override string ToString()
+        {
+            return Content == null ? "" : Content.ToString();
+        }
+    }
+
+    public class ItemCollection : Collection<object>
+    {
+    }
+
+    public class SelectionChangedEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+
+    public class ListBox : Control
+    {
+        private readonly ItemCollection items = new ItemCollection();
+        private int selectedIndex = -1;
+
+        public ListBox()
+        {
+        }
+
+        public ItemCollection Items
+        {
+            get { return items; }
+        }
+
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                if (value < -1 || value >= items.Count)
+                    throw new ArgumentOutOfRangeException("value");
+                if (value == selectedIndex)
+                    return;
+                selectedIndex = value;
+                if (SelectionChanged != null)
+                    SelectionChanged(this, new SelectionChangedEventArgs());
+            }
+        }
+
+        public object SelectedItem
+        {
+            get { return selectedIndex < 0 ? null : items[selectedIndex]; }
+        }
+
+        public event SelectionChangedEventHandler SelectionChanged;
+    }
+
+    public class Slider : RangeBase
+    {
+        public Slider()
+        {
+            Maximum = 10;
+        }
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    public class ButtonBase : ContentControl
+    {
+        public event RoutedEventHandler Click;
+
+        internal void RaiseClick()
+        {
+            if (Click != null)
+                Click(this, new RoutedEventArgs());
+        }
+    }
+
+    public class ToggleButton : ButtonBase
+    {
+        private bool? isChecked = false;
+
+        public bool? IsChecked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (value == isChecked)
+                    return;
+                isChecked = value;
+                if (value == true)
+                    OnChecked(new RoutedEventArgs());
+                else if (value == false)
+                    OnUnchecked(new RoutedEventArgs());
+            }
+        }
+
+        public event RoutedEventHandler Checked;
+        public event RoutedEventHandler Unchecked;
+
+        protected virtual void OnChecked(RoutedEventArgs e)
+        {
+            if (Checked != null)
+                Checked(this, e);
+        }
+
+        protected virtual void OnUnchecked(RoutedEventArgs e)
+        {
+            if (Unchecked != null)
+                Unchecked(this, e);
+        }
+    }
+
+    public class RoutedPropertyChangedEventArgs<T> : RoutedEventArgs
+    {
+        public RoutedPropertyChangedEventArgs(T oldValue, T newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public T OldValue { get; private set; }
+        public T NewValue { get; private set; }
+    }
+
+    public delegate void RoutedPropertyChangedEventHandler<T>(object sender, RoutedPropertyChangedEventArgs<T> e);
+
+    /// <summary>Keeps Value between Minimum and Maximum, and Maximum at least Minimum.</summary>
+    public class RangeBase : Control
+    {
+        private double minimum;
+        private double maximum = 1;
+        private double value;
+
+        public double Minimum
+        {
+            get { return minimum; }
+            set
+            {
+                minimum = value;
+                Maximum = Math.Max(maximum, minimum);
+            }
+        }
+
+        public double Maximum
+        {
+            get { return maximum; }
+            set
+            {
+                maximum = Math.Max(value, minimum);
+                Value = this.value;
+            }
+        }
+
+        public double Value
+        {
+            get { return value; }
+            set
+            {
+                var old = this.value;
+                this.value = Math.Min(Math.Max(value, minimum), maximum);
+                if (old != this.value && ValueChanged != null)
+                    ValueChanged(this, new RoutedPropertyChangedEventArgs<double>(old, this.value));
+            }
+        }
+
+        public event RoutedPropertyChangedEventHandler<double> ValueChanged;
+    }
+}
