@@ -236,7 +236,8 @@ namespace Microsoft.Phone.Controls
             var old = Page;
             var page = (PhoneApplicationPage)Activator.CreateInstance(old.GetType());
             page.Source = old.Source;
-            page.State = old.State;
+            // The phone keeps State serialized while the app is gone, so the new page gets copies.
+            page.State = old.State.ToDictionary(p => p.Key, p => p.Value is Array ? ((Array)p.Value).Clone() : p.Value);
             Show(page);
         }
 

@@ -49,30 +49,8 @@ namespace System.Windows.Controls
         }
     }
 
-    public class UserControl : Control
+    public class UserControl : ContentControl
     {
-        private UIElement content;
-
-        public UIElement Content
-        {
-            get { return content; }
-            set
-            {
-                content = value;
-                var element = value as FrameworkElement;
-                if (element != null)
-                    element.Parent = this;
-            }
-        }
-
-        internal override IEnumerable<FrameworkElement> Descendants()
-        {
-            yield return this;
-            var element = content as FrameworkElement;
-            if (element != null)
-                foreach (var inner in element.Descendants())
-                    yield return inner;
-        }
     }
 
     public class Page : UserControl

@@ -62,6 +62,39 @@ namespace e_led_me.Tests
         static int[,] H => MyMatrix.LetterUpH;
         static int[,] I => MyMatrix.LetterUpI;
 
+        // The hour's two digits fill columns 0-7 as their glyphs are drawn, and the colon blinks.
+        [Fact]
+        public void ClockShowsTheHourItReadsWithABlinkingColon()
+        {
+            Device.Start<App>(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), false);
+            Device.Check("clockmode");
+            Device.Uncheck("invertmode");
+            Device.Click("startmessage");
+            int before = DateTime.Now.Hour;
+            Device.Wait(2000);
+            int after = DateTime.Now.Hour;
+            string[] leds = Device.Leds();
+            Assert.True(ShowsHour(leds, before) || ShowsHour(leds, after));
+
+            string colon = string.Concat(leds.Select(row => row.Substring(8, 4)));
+            Device.Wait(1000);
+            Assert.NotEqual(colon, string.Concat(Device.Leds().Select(row => row.Substring(8, 4))));
+        }
+
+        static bool ShowsHour(string[] leds, int hour)
+        {
+            string digits = hour.ToString("00");
+            for (int d = 0; d < 2; d++)
+            {
+                var glyph = (int[,])typeof(MyMatrix).GetField("Letter" + digits[d]).GetValue(null);
+                for (int c = 0; c < 4; c++)
+                    for (int r = 0; r < 11; r++)
+                        if ((leds[r][4 * d + c] != '.') != (glyph[c, r] == 1 && !(c == 0 && r == 0)))
+                            return false;
+            }
+            return true;
+        }
+
         [Fact]
         public void TwoLetterMessageEntersColumnByColumnThenStopsAndVibrates()
         {
