@@ -53,19 +53,9 @@ namespace System.Windows.Navigation
             this.frame = frame;
         }
 
-        public bool CanGoBack
-        {
-            get { return frame.CanGoBack; }
-        }
-
         public bool Navigate(Uri source)
         {
             return frame.Navigate(source);
-        }
-
-        public void GoBack()
-        {
-            frame.GoBack();
         }
     }
 }
@@ -75,11 +65,8 @@ namespace Microsoft.Phone.Controls
     [Flags]
     public enum PageOrientation
     {
-        None = 0,
         Portrait = 1,
         Landscape = 2,
-        PortraitUp = 5,
-        PortraitDown = 9,
         LandscapeLeft = 18,
         LandscapeRight = 34,
     }
@@ -170,7 +157,7 @@ namespace Microsoft.Phone.Controls
         public event NavigatedEventHandler Navigated;
         public event NavigationFailedEventHandler NavigationFailed;
 
-        public bool CanGoBack
+        internal bool CanGoBack
         {
             get { return backStack.Count > 0; }
         }
@@ -192,7 +179,7 @@ namespace Microsoft.Phone.Controls
             return true;
         }
 
-        public void GoBack()
+        internal void GoBack()
         {
             if (!CanGoBack)
                 throw new InvalidOperationException("The back stack is empty.");
@@ -352,7 +339,6 @@ namespace Microsoft.Phone.Tasks
     public enum MarketplaceContentType
     {
         Applications = 1,
-        Music = 2,
     }
 
     /// <summary>Printed by the host; nothing else happens.</summary>

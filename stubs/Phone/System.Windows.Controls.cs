@@ -206,10 +206,6 @@ namespace System.Windows.Controls
         private readonly ItemCollection items = new ItemCollection();
         private int selectedIndex = -1;
 
-        public ListBox()
-        {
-        }
-
         public ItemCollection Items
         {
             get { return items; }
@@ -228,11 +224,6 @@ namespace System.Windows.Controls
                 if (SelectionChanged != null)
                     SelectionChanged(this, new SelectionChangedEventArgs());
             }
-        }
-
-        public object SelectedItem
-        {
-            get { return selectedIndex < 0 ? null : items[selectedIndex]; }
         }
 
         public event SelectionChangedEventHandler SelectionChanged;
@@ -295,20 +286,6 @@ namespace System.Windows.Controls.Primitives
         }
     }
 
-    public class RoutedPropertyChangedEventArgs<T> : RoutedEventArgs
-    {
-        public RoutedPropertyChangedEventArgs(T oldValue, T newValue)
-        {
-            OldValue = oldValue;
-            NewValue = newValue;
-        }
-
-        public T OldValue { get; private set; }
-        public T NewValue { get; private set; }
-    }
-
-    public delegate void RoutedPropertyChangedEventHandler<T>(object sender, RoutedPropertyChangedEventArgs<T> e);
-
     /// <summary>Keeps Value between Minimum and Maximum, and Maximum at least Minimum.</summary>
     public class RangeBase : Control
     {
@@ -341,13 +318,8 @@ namespace System.Windows.Controls.Primitives
             get { return value; }
             set
             {
-                var old = this.value;
                 this.value = Math.Min(Math.Max(value, minimum), maximum);
-                if (old != this.value && ValueChanged != null)
-                    ValueChanged(this, new RoutedPropertyChangedEventArgs<double>(old, this.value));
             }
         }
-
-        public event RoutedPropertyChangedEventHandler<double> ValueChanged;
     }
 }

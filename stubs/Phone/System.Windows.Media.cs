@@ -13,7 +13,7 @@ namespace System.Windows.Media
         public byte G { get; set; }
         public byte B { get; set; }
 
-        public static Color FromArgb(byte a, byte r, byte g, byte b)
+        internal static Color FromArgb(byte a, byte r, byte g, byte b)
         {
             return new Color { A = a, R = r, G = g, B = b };
         }

@@ -64,8 +64,6 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public Exception ExceptionObject { get; set; }
-        public bool Handled { get; set; }
     }
 
     public class Settings
@@ -108,27 +106,17 @@ namespace System.Windows
         }
 
         public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
-
-        internal bool RaiseUnhandledException(Exception exception)
-        {
-            var args = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
-            if (UnhandledException != null)
-                UnhandledException(this, args);
-            return args.Handled;
-        }
     }
 
     public enum MessageBoxButton
     {
         OK = 0,
-        OKCancel = 1,
     }
 
     public enum MessageBoxResult
     {
         None = 0,
         OK = 1,
-        Cancel = 2,
     }
 
     public static class MessageBox
