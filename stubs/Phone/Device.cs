@@ -273,9 +273,7 @@ namespace PhoneStandIn
                 return element.Name + ": " + ((TextBox)element).Text + disabled;
             if (element is ToggleButton)
             {
-                var box = (ToggleButton)element;
-                var content = box.Content == null || box.Content.ToString() == "" ? "" : ": " + box.Content;
-                return (box.IsChecked == true ? "[x] " : "[ ] ") + element.Name + content + disabled;
+                return (((ToggleButton)element).IsChecked == true ? "[x] " : "[ ] ") + element.Name + disabled;
             }
             if (element is Button)
                 return element.Name + ": " + ((Button)element).Content + disabled;
