@@ -105,7 +105,12 @@ namespace System.Windows
             get { return lifetimeObjects; }
         }
 
-        public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
+        /// <summary>Never raised: the host prints the exception of a failing input itself.</summary>
+        public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException
+        {
+            add { }
+            remove { }
+        }
     }
 
     public enum MessageBoxButton
