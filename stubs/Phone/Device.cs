@@ -128,16 +128,12 @@ namespace PhoneStandIn
 
         public static void Check(string name)
         {
-            var box = Find<ToggleButton>(name);
-            Enabled(box);
-            Act(() => box.IsChecked = true);
+            SetChecked(name, true);
         }
 
         public static void Uncheck(string name)
         {
-            var box = Find<ToggleButton>(name);
-            Enabled(box);
-            Act(() => box.IsChecked = false);
+            SetChecked(name, false);
         }
 
         public static void Select(string name, int index)
@@ -328,6 +324,13 @@ namespace PhoneStandIn
         {
             if (!control.IsEnabled)
                 throw new InvalidOperationException(control.Name + " is disabled");
+        }
+
+        private static void SetChecked(string name, bool isChecked)
+        {
+            var box = Find<ToggleButton>(name);
+            Enabled(box);
+            Act(() => box.IsChecked = isChecked);
         }
 
         private static void Service(string name)

@@ -18,31 +18,16 @@ namespace System.Windows.Controls
         }
 
         public bool IsEnabled { get; set; }
-        public Brush Foreground { get; set; }
-        public Brush Background { get; set; }
-        public double FontSize { get; set; }
     }
 
     public class ContentControl : Control
     {
-        private object content;
-
-        public object Content
-        {
-            get { return content; }
-            set
-            {
-                content = value;
-                var element = value as FrameworkElement;
-                if (element != null)
-                    element.Parent = this;
-            }
-        }
+        public object Content { get; set; }
 
         internal override IEnumerable<FrameworkElement> Descendants()
         {
             yield return this;
-            var element = content as FrameworkElement;
+            var element = Content as FrameworkElement;
             if (element != null)
                 foreach (var inner in element.Descendants())
                     yield return inner;
@@ -153,31 +138,20 @@ namespace System.Windows.Controls
 
     public class RadioButton : ToggleButton
     {
-        public string GroupName { get; set; }
-
         /// <summary>
-        /// Checking a radio button clears the others of its group: those with the same GroupName
-        /// under the same root, or, without a GroupName, those of the same parent.
+        /// Checking a radio button clears the others of its parent panel, the group of radio
+        /// buttons that have no GroupName.
         /// </summary>
         protected override void OnChecked(RoutedEventArgs e)
         {
-            IEnumerable<RadioButton> group;
-            if (GroupName == null)
+            var panel = Parent as Panel;
+            if (panel != null)
             {
-                var panel = Parent as Panel;
-                group = panel == null ? Enumerable.Empty<RadioButton>() : panel.Children.OfType<RadioButton>().Where(r => r.GroupName == null);
-            }
-            else
-            {
-                FrameworkElement root = this;
-                while (root.Parent is FrameworkElement)
-                    root = (FrameworkElement)root.Parent;
-                group = root.Descendants().OfType<RadioButton>().Where(r => r.GroupName == GroupName);
-            }
-            foreach (var other in group.ToList())
-            {
-                if (other != this && other.IsChecked == true)
-                    other.IsChecked = false;
+                foreach (var other in panel.Children.OfType<RadioButton>())
+                {
+                    if (other != this && other.IsChecked == true)
+                        other.IsChecked = false;
+                }
             }
             base.OnChecked(e);
         }

@@ -53,7 +53,7 @@ namespace System.Windows
         public string Name { get; set; }
         public double Width { get; set; }
         public double Height { get; set; }
-        public DependencyObject Parent { get; internal set; }
+        internal DependencyObject Parent { get; set; }
 
         /// <summary>The named elements of this element's tree, in document order.</summary>
         internal virtual IEnumerable<FrameworkElement> Descendants()
