@@ -37,7 +37,7 @@ namespace e_led_me
         private static IsolatedStorageSettings UserConfig = IsolatedStorageSettings.ApplicationSettings;
 
         //Compteur de caractères affiché pour effectuer le défilement
-        public static int TrailerCount;
+        public static int TrailerCount = 29;
 
         //position en X d'un clic sur la matrice --> utilisé pour colorer ou non une led
         public static double TapX;
@@ -219,7 +219,7 @@ namespace e_led_me
         public static int MastermindPoint;
 
         //score record
-        public static int MastermindPointRecord;
+        public static int MastermindPointRecord = 20;
 
         //Liste des propositions choisies par le joueur (4 au total)
         public static int[] MastermindUserProposition;
@@ -745,8 +745,7 @@ namespace e_led_me
                 MemoryText10 = (string)IsolatedStorageSettings.ApplicationSettings["MemoryText10"];
             }
             // High scores are restored here. A record absent from storage stays at its field
-            // value, 0 on a first run. That includes MastermindPointRecord, even though
-            // ResetRecords sets it to 20.
+            // value on a first run: 0, or 20 for MastermindPointRecord, as ResetRecords sets them.
             if (IsolatedStorageSettings.ApplicationSettings.Contains("SnakePointRecord"))
             {
                 SnakePointRecord = (int)IsolatedStorageSettings.ApplicationSettings["SnakePointRecord"];

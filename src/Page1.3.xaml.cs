@@ -375,7 +375,9 @@ namespace e_led_me
                 else
                 {
                     // When loop mode is off, reaching the end stops the scrolling timer and gives
-                    // a 50 vibration as the end signal. The matrix keeps its last frame.
+                    // a 50 vibration as the end signal. The matrix keeps its last frame, and a key
+                    // that starts the timer again plays the message from its start.
+                    MyMatrix.UserTextIndex = 0;
                     TimerLed.Stop();
                     VibrateOn(50);
                 }

@@ -543,6 +543,10 @@ namespace e_led_me
         {
             if (!MyMatrix.AppsMode || MyMatrix.AppItem != 6)
                 return;
+            // A tap that matches no light leaves the earlier selection in place: it bursts nothing.
+            if (MyMatrix.TapX <= 40 * (11 - MyMatrix.SelectedLEDY) || MyMatrix.TapX >= 40 * (12 - MyMatrix.SelectedLEDY)
+                || MyMatrix.TapY <= 40 * MyMatrix.SelectedLEDX || MyMatrix.TapY >= 40 * (MyMatrix.SelectedLEDX + 1))
+                return;
 
             MyMatrix.SelectedColorBubble = MyMatrix.MatrixLed[MyMatrix.SelectedLEDX, MyMatrix.SelectedLEDY];
             if (MyMatrix.SelectedColorBubble == 0)

@@ -135,12 +135,21 @@ namespace e_led_me
             // together, so testing one key covers them all.
             if (this.State.ContainsKey("CurrentTetrisBlockColor") && newPageInstance)
             {
+                // In Tetris the saved piece takes the place of the one the constructor drew.
+                bool tetris = MyMatrix.AppsMode && MyMatrix.AppItem == 7;
+                if (tetris) ClearTetris();
                 MyMatrix.CurrentTetrisBlockColor = (int)State["CurrentTetrisBlockColor"];
                 MyMatrix.CurrentTetrisBlockLine = (int)State["CurrentTetrisBlockLine"];
                 MyMatrix.TetrisPoint = (int)State["TetrisPoint"];
                 MyMatrix.TetrisSpeed = (int)State["TetrisSpeed"];
                 MyMatrix.TetrisBlock1x = (int[])State["TetrisBlock1x"];
                 MyMatrix.TetrisBlock1y = (int[])State["TetrisBlock1y"];
+                MyMatrix.CurrentTetrisBlock = (int)State["CurrentTetrisBlock"];
+                if (tetris)
+                {
+                    DisplayTetris();
+                    RefreshScreen();
+                }
             }
             base.OnNavigatedTo(e);
 
@@ -157,6 +166,7 @@ namespace e_led_me
             State["TetrisSpeed"] = MyMatrix.TetrisSpeed;
             State["TetrisBlock1x"] = MyMatrix.TetrisBlock1x;
             State["TetrisBlock1y"] = MyMatrix.TetrisBlock1y;
+            State["CurrentTetrisBlock"] = MyMatrix.CurrentTetrisBlock;
             base.OnNavigatedFrom(e);
         }
     }

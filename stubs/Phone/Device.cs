@@ -71,6 +71,7 @@ namespace PhoneStandIn
     public static class Device
     {
         private static Application app;
+        private static IDictionary<string, object> savedState;
 
         /// <summary>Every line the phone printed since the start: page, message, task, vibrate, sound, app.</summary>
         public static readonly List<string> Log = new List<string>();
@@ -112,6 +113,7 @@ namespace PhoneStandIn
             Log.Clear();
             Closed = false;
             Frame = null;
+            savedState = null;
             Trial = trial;
             IsolatedStorageSettings.ApplicationSettings.Load(storeFolder);
             app = new TApp();
@@ -197,6 +199,8 @@ namespace PhoneStandIn
         {
             Service("Deactivated");
             Page.RaiseNavigatedFrom(new System.Windows.Navigation.NavigationEventArgs(null, null));
+            // The phone serializes State as the app leaves, so the page made at Activate gets copies.
+            savedState = Page.State.ToDictionary(p => p.Key, p => p.Value is Array ? ((Array)p.Value).Clone() : p.Value);
             Clock.StopAll();
         }
 
@@ -204,7 +208,7 @@ namespace PhoneStandIn
         public static void Activate()
         {
             Service("Activated");
-            Act(Frame.Remake);
+            Act(() => Frame.Remake(savedState));
         }
 
         public static void Quit()

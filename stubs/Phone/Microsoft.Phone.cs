@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -217,14 +216,13 @@ namespace Microsoft.Phone.Controls
             }
         }
 
-        /// <summary>The phone dropped the app: the current page is made anew with its saved State.</summary>
-        internal void Remake()
+        /// <summary>The phone dropped the app: the current page is made anew with the State saved as it left.</summary>
+        internal void Remake(IDictionary<string, object> state)
         {
             var old = Page;
             var page = (PhoneApplicationPage)Activator.CreateInstance(old.GetType());
             page.Source = old.Source;
-            // The phone keeps State serialized while the app is gone, so the new page gets copies.
-            page.State = old.State.ToDictionary(p => p.Key, p => p.Value is Array ? ((Array)p.Value).Clone() : p.Value);
+            page.State = state ?? page.State;
             Show(page);
         }
 

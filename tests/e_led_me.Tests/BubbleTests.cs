@@ -63,6 +63,21 @@ namespace e_led_me.Tests
         }
 
         [Fact]
+        public void TapThatMatchesNoLightBurstsNothing()
+        {
+            Start(6);
+            SetBoard(true);
+            TapLed(19, 5);
+            Assert.Equal(4, MyMatrix.BubblePoint);
+            SetBoard(true);
+            // Off the board, then on the border between two lights.
+            Device.Tap(600, 100);
+            Device.Tap(40 * (11 - 5), 40 * 19 + 20);
+            Assert.Equal(7, MyMatrix.MatrixLed[19, 5]);
+            Assert.Equal(4, MyMatrix.BubblePoint);
+        }
+
+        [Fact]
         public void TapInAnotherAppChangesNothing()
         {
             Start(10);

@@ -39,15 +39,17 @@ namespace e_led_me.Tests
         }
 
         [Fact]
-        public void HiddenCodeEndsTheGameWithTheRowsUsed()
+        public void HiddenCodeEndsTheGameWithTheRowsUsedAsTheFirstRecord()
         {
-            StartMastermind(1, 0, 0, 0, 0, 0);
+            Type matrix = StartTests.FirstInstall(trial: false);
+            Device.Select("listBoxLedApps", 5);
+            Device.Click("startmessage");
+            new[] { 1, 0, 0, 0, 0, 0 }.CopyTo((int[])matrix.GetField("MastermindSolution").GetValue(null), 0);
             Device.Click("buttonKeyDown");
             Device.Click("buttonKeyUp");
             Device.Click("buttonKeyDown");
 
             Assert.Equal("/PageGameOver.xaml", Device.PagePath);
-            Assert.Equal(2, MyMatrix.MastermindPointRecord);
             string screen = Device.Screen();
             Assert.Contains("textBlockScore: 2", screen);
             Assert.Contains("textBlockPointRecord: 2", screen);

@@ -74,8 +74,7 @@ namespace e_led_me.Tests
         [Fact]
         public void TrialAppWaitsOnTheTrailerThenShowsTheLedPage()
         {
-            Device.Start<App>(Store(), trial: true);
-            MyMatrix.TrailerCount = 29;
+            StartTests.FirstInstall(trial: true);
             Device.Select("listBoxLedApps", 10);
             Device.Click("startmessage");
             Assert.Equal("/TrailerPage.xaml", Device.PagePath);

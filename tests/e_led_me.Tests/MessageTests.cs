@@ -111,6 +111,18 @@ namespace e_led_me.Tests
         }
 
         [Fact]
+        public void KeyAfterTheEndPlaysTheMessageAgain()
+        {
+            StartMessage("HI", loop: false);
+            WaitColumns(16 * W(S) + W(H) + W(I) + 1);
+            Assert.Single(Device.Log, l => l == "vibrate: 50 ms");
+            Device.Click("buttonKeyUp");
+            int n = 3 * W(S) + W(H);
+            WaitColumns(n);
+            Assert.Equal(Sign(n, S, S, S, H), Seen());
+        }
+
+        [Fact]
         public void EmptyMessageShowsTheDefaultText()
         {
             StartMessage("", loop: false);

@@ -124,6 +124,25 @@ namespace e_led_me.Tests
         }
 
         [Fact]
+        public void GameTheAppLeftComesBackWithItsPieceAndScore()
+        {
+            StartTetris();
+            Place(16, 2, 3);
+            MyMatrix.TetrisPoint = 250;
+            Device.Wait(800);
+            string[] before = Device.Leds();
+            Device.Deactivate();
+            Device.Activate();
+
+            Assert.Equal(before, Device.Leds());
+            Assert.Equal(250, MyMatrix.TetrisPoint);
+            Device.Wait(800);
+            // The same piece, one row further down, and nothing else on the board.
+            Assert.Equal(before.Select(row => "." + row.Substring(0, 19)), Device.Leds());
+            Assert.Equal(16, MyMatrix.CurrentTetrisBlock);
+        }
+
+        [Fact]
         public void PieceThatCannotComeInEndsTheGameWithTheRecord()
         {
             StartTetris();
