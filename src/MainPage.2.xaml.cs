@@ -382,9 +382,9 @@ namespace e_led_me
 
 
             VibrateOn(10);
-            // Each bonus shortens the step by 3 ms. For example, after 10 bonuses the step is 200
-            // - 30 = 170 ms.
-            MyMatrix.SpeedSnake = MyMatrix.SpeedSnake - 3;
+            // Each bonus shortens the step by 3 ms, down to 2 ms. For example, after 10 bonuses the
+            // step is 200 - 30 = 170 ms.
+            if (MyMatrix.SpeedSnake > 3) MyMatrix.SpeedSnake = MyMatrix.SpeedSnake - 3;
             TimerLed.Interval = TimeSpan.FromMilliseconds(MyMatrix.SpeedSnake);
             MyMatrix.SnakeLenght++;
             MyMatrix.SnakePoint++;
@@ -491,12 +491,12 @@ namespace e_led_me
 
 
             // A 10 in column 0 marks the end of the pattern. The pattern restarts and each full
-            // pass cuts 30 ms from the step, for example 300 to 270 to 240.
+            // pass cuts 30 ms from the step, for example 300 to 270 to 240, down to 30 ms.
             if (MyMatrix.Space[MyMatrix.LetterIndex, 0] == 10)
             {
 
                 MyMatrix.LetterIndex = 0;
-                MyMatrix.SpeedSpace = MyMatrix.SpeedSpace - 30;
+                if (MyMatrix.SpeedSpace > 30) MyMatrix.SpeedSpace = MyMatrix.SpeedSpace - 30;
                 TimerLed.Interval = TimeSpan.FromMilliseconds(MyMatrix.SpeedSpace);
                 VibrateOn(10);
             }

@@ -113,7 +113,7 @@ namespace e_led_me
         //coordonnées en x tirées au sort pour la nourriture du serpent
         public static Random RandomX = new Random();
         //coordonnées en y tirées au sort pour la nourriture du serpent
-        public static Random RandomY = new Random();
+        public static Random RandomY = new Random(~Environment.TickCount);
 
         //position en x de la nourriture du serpent
         public static int BonusPositionSnakeX;

@@ -458,7 +458,7 @@ namespace e_led_me
                         // fixed four-column slot regardless of the width stored in [0, 0].
                         for (Int16 j = i; j < i + 4; j++)
                             /* For each Raws */
-                            for (Int16 k = 0; k < 11; k++)
+                            for (Int16 k = 0; k < 12; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter1[j - i, k];
                             }

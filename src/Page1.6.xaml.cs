@@ -792,8 +792,7 @@ namespace e_led_me
             PlaySound("TetrisLine.wav");
 
             // Shifts every row above the cleared one down by one, working from the bottom up so
-            // each row is read before it is overwritten. Row 0 is never written here, so it keeps
-            // whatever it held before the shift.
+            // each row is read before it is overwritten. Row 0 then comes in empty.
             for (int i = Ligne; i > 0; i--)
 
             {
@@ -807,6 +806,8 @@ namespace e_led_me
                 }
 
             }
+
+            for (int j = 0; j < 12; j++) MyMatrix.MatrixLed[0, j] = 0;
 
             RefreshScreen();
 

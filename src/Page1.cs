@@ -111,7 +111,7 @@ namespace e_led_me
                     }
                     break;
                 case 4:
-                    if (MyMatrix.MovingLed == "left" && MyMatrix.TetrisBlock1y[1] < 11 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] + 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[1], MyMatrix.TetrisBlock1y[1] + 1] == 0)
+                    if (MyMatrix.MovingLed == "left" && MyMatrix.TetrisBlock1y[1] < 11 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] + 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[1], MyMatrix.TetrisBlock1y[1] + 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3] + 1] == 0)
                     {
                         MyMatrix.TetrisBlock1y[0] = MyMatrix.TetrisBlock1y[0] + 1;
                         MyMatrix.TetrisBlock1y[1] = MyMatrix.TetrisBlock1y[1] + 1;
@@ -120,7 +120,7 @@ namespace e_led_me
                     }
                     // Here cell 2 is the one nearest column 0, so the lower bound is tested on it
                     // rather than on cell 0.
-                    if (MyMatrix.MovingLed == "right" && MyMatrix.TetrisBlock1y[2] > 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[1], MyMatrix.TetrisBlock1y[1] - 1] == 0)
+                    if (MyMatrix.MovingLed == "right" && MyMatrix.TetrisBlock1y[2] > 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[2], MyMatrix.TetrisBlock1y[2] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3] - 1] == 0)
                     {
                         MyMatrix.TetrisBlock1y[0] = MyMatrix.TetrisBlock1y[0] - 1;
                         MyMatrix.TetrisBlock1y[1] = MyMatrix.TetrisBlock1y[1] - 1;
@@ -151,14 +151,14 @@ namespace e_led_me
                     // The limit is 10 instead of 11 because cell 1 is not the rightmost cell here.
                     // Some other cell sits one column further over, so the limit keeps that cell
                     // within column 11 after the shift.
-                    if (MyMatrix.MovingLed == "left" && MyMatrix.TetrisBlock1y[1] < 10 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[2], MyMatrix.TetrisBlock1y[2] + 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3] + 1] == 0)
+                    if (MyMatrix.MovingLed == "left" && MyMatrix.TetrisBlock1y[1] < 10 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] + 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[2], MyMatrix.TetrisBlock1y[2] + 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3] + 1] == 0)
                     {
                         MyMatrix.TetrisBlock1y[0] = MyMatrix.TetrisBlock1y[0] + 1;
                         MyMatrix.TetrisBlock1y[1] = MyMatrix.TetrisBlock1y[1] + 1;
                         MyMatrix.TetrisBlock1y[2] = MyMatrix.TetrisBlock1y[2] + 1;
                         MyMatrix.TetrisBlock1y[3] = MyMatrix.TetrisBlock1y[3] + 1;
                     }
-                    if (MyMatrix.MovingLed == "right" && MyMatrix.TetrisBlock1y[0] > 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[2], MyMatrix.TetrisBlock1y[2] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3] - 1] == 0)
+                    if (MyMatrix.MovingLed == "right" && MyMatrix.TetrisBlock1y[0] > 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[1], MyMatrix.TetrisBlock1y[1] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3] - 1] == 0)
                     {
                         MyMatrix.TetrisBlock1y[0] = MyMatrix.TetrisBlock1y[0] - 1;
                         MyMatrix.TetrisBlock1y[1] = MyMatrix.TetrisBlock1y[1] - 1;
@@ -210,7 +210,7 @@ namespace e_led_me
                         MyMatrix.TetrisBlock1y[2] = MyMatrix.TetrisBlock1y[2] + 1;
                         MyMatrix.TetrisBlock1y[3] = MyMatrix.TetrisBlock1y[3] + 1;
                     }
-                    if (MyMatrix.MovingLed == "right" && MyMatrix.TetrisBlock1y[0] > 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[2], MyMatrix.TetrisBlock1y[2] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] - 1] == 0)
+                    if (MyMatrix.MovingLed == "right" && MyMatrix.TetrisBlock1y[0] > 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[3], MyMatrix.TetrisBlock1y[3] - 1] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0], MyMatrix.TetrisBlock1y[0] - 1] == 0)
                     {
                         MyMatrix.TetrisBlock1y[0] = MyMatrix.TetrisBlock1y[0] - 1;
                         MyMatrix.TetrisBlock1y[1] = MyMatrix.TetrisBlock1y[1] - 1;

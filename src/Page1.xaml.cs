@@ -38,7 +38,8 @@ namespace e_led_me
 
         private Ellipse[,] getElipses()
         {
-            Ellipse[,] elipses = new Ellipse[20, 12];
+            // Columns 12 and 13 have no LED and stay null; the logo's source table names them.
+            Ellipse[,] elipses = new Ellipse[20, 14];
 
             String objName;
 
@@ -80,7 +81,7 @@ namespace e_led_me
 
         private Ellipse[,] getLogoBitmap()
         {
-            Ellipse[,] _original = new Ellipse [20,12];
+            Ellipse[,] _original = new Ellipse [20,48];
             Ellipse[,] _result = new Ellipse[20, 12];
 
             // This fetches the board again, which also refreshes DateBlock.
@@ -784,7 +785,7 @@ namespace e_led_me
 
             char[] chars = _text.ToCharArray();
 
-            Ellipse[,] _original = new Ellipse[20, 12];
+            Ellipse[,] _original = new Ellipse[20, 48];
             Ellipse[,] _result = new Ellipse[20, 12];
 
             // Each character of the date text is placed at its index. The loop runs zero times if
@@ -795,7 +796,7 @@ namespace e_led_me
             }
 
             // This copies the reference, not the array. _result and _original are the same 20 by
-            // 12 array, so the writes below are seen by later reads in the same loops.
+            // 48 array, so the writes below are seen by later reads in the same loops.
             _result = _original;
 
             for (Int16 col = 0; col < 12; col++)
@@ -851,12 +852,12 @@ namespace e_led_me
             int totalWidth = 8 * (position + newWidth);
 
             // Length / 20 gives the column count only for a 20-row array. For a 10 by 6 digit mask
-            // it is 60 / 20 = 3, and for a 20 by 12 board it is 12.
+            // it is 60 / 20 = 3, and for the 20 by 48 source it is 48.
             for (int col = 0; col < newMatrix.Length / 20; col++)
             {
                 if (totalWidth < 12 && totalWidth < originalMatrix.Length / 20)
                 {
-                    for (int row = 0; row < 20; row++)
+                    for (int row = 0; row < newMatrix.GetLength(0); row++)
                     {
                         originalMatrix[row, totalWidth + col] = newMatrix[row, col];
                     }

@@ -78,6 +78,7 @@ namespace e_led_me
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
         {
             // Back goes forward to MainPage instead of returning to the game page.
+            e.Cancel = true;
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
         }
 

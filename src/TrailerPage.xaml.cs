@@ -39,6 +39,7 @@ namespace e_led_me
             // The timer is stopped so a later tick cannot navigate away from whatever page comes
             // next.
             TimerTrailer.Stop();
+            e.Cancel = true;
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
         }
 

@@ -116,6 +116,26 @@ namespace e_led_me.Tests
             }
         }
 
+        [Fact]
+        public void BlockBesideAnyCellOfEveryStateStopsTheSideMove()
+        {
+            StartTetris();
+            for (int state = 0; state < 19; state++)
+                foreach (var (key, side) in new[] { ("buttonKeyLeft", 1), ("buttonKeyRight", -1) })
+                    for (int k = 0; k < 4; k++)
+                    {
+                        Place(state, 5, 5);
+                        int row = MyMatrix.TetrisBlock1x[k], col = MyMatrix.TetrisBlock1y[k] + side;
+                        if (Enumerable.Range(0, 4).Any(c => MyMatrix.TetrisBlock1x[c] == row && MyMatrix.TetrisBlock1y[c] == col))
+                            continue;
+                        MyMatrix.MatrixLed[row, col] = 4;
+                        int[] before = (int[])MyMatrix.TetrisBlock1y.Clone();
+                        Device.Click(key);
+                        Assert.True(before.SequenceEqual(MyMatrix.TetrisBlock1y), "state " + state + " " + key + " past cell " + k);
+                        Assert.Equal(4, MyMatrix.MatrixLed[row, col]);
+                    }
+        }
+
         // The piece's cells relative to its first cell.
         private static string Shape()
         {
