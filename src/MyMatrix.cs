@@ -20,7 +20,7 @@ namespace e_led_me
         //==============================\\ 
 
         //taille d'affichage de la matrice de Led en largeur
-        public const int WidhtMatrix = 20;
+        public const int WidthMatrix = 20;
 
         //taille d'affichage de la matrice de Led en hauteur
         public const int HeightMatrix = 12;
@@ -103,7 +103,7 @@ namespace e_led_me
         public static int SpeedSnake;
 
         //taille du serpent
-        public static int SnakeLenght;
+        public static int SnakeLength;
 
         //position en x du serpent
         public static int PositionSnakeX;
@@ -429,7 +429,7 @@ namespace e_led_me
         //=========DES CARACTERES=======\\
         //==============================\\
 
-        #region "Acsii Char"
+        #region "Ascii Char"
 
         public static int[,] LetterUpA;
         /// <summary>
@@ -619,11 +619,11 @@ namespace e_led_me
         /// <returns></returns>
         public Boolean InitMatrix()
         {
-            // The first index runs over WidhtMatrix (20) and the second over HeightMatrix (12), so
+            // The first index runs over WidthMatrix (20) and the second over HeightMatrix (12), so
             // MatrixLed must already be allocated with at least [20, 12] bounds before this is
             // called. A null grid throws NullReferenceException, and a smaller one throws
             // IndexOutOfRangeException partway through, leaving the grid half cleared.
-            for (int line = 0; line < MyMatrix.WidhtMatrix; line++)
+            for (int line = 0; line < MyMatrix.WidthMatrix; line++)
             {
                 for (int column = 0; column < MyMatrix.HeightMatrix; column++)
                 {
@@ -968,7 +968,7 @@ namespace e_led_me
             // The box shows only an OK button, so the result carries no choice and is not read.
             // MessageBox.Show blocks until the user dismisses it, so it must be called on the UI
             // thread.
-            MessageBoxResult result = MessageBox.Show(message, "-=e-LeD Me=-", MessageBoxButton.OK);
+            MessageBox.Show(message, "-=e-LeD Me=-", MessageBoxButton.OK);
         }
     }
 }

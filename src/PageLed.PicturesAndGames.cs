@@ -220,7 +220,7 @@ namespace e_led_me
             MyMatrix.MatrixLed[MyMatrix.PositionSnakeX, MyMatrix.PositionSnakeY] = 1;
 
             MyMatrix.SnakePoint = 0;
-            MyMatrix.SnakeLenght = 0;
+            MyMatrix.SnakeLength = 0;
 
             MyMatrix.SpeedSnake = 200;
             MyMatrix.PositionSnakeX = 1;
@@ -357,7 +357,7 @@ namespace e_led_me
         /// </summary>
         private void DeleteSnakeQueue()
         {
-            MyMatrix.MatrixLed[MyMatrix.PositionSnakeX, MyMatrix.PositionSnakeY] = 11 + MyMatrix.SnakeLenght;
+            MyMatrix.MatrixLed[MyMatrix.PositionSnakeX, MyMatrix.PositionSnakeY] = 11 + MyMatrix.SnakeLength;
 
             for (int i = 0; i < 20; i++)
                 for (int j = 0; j < 12; j++)
@@ -386,7 +386,7 @@ namespace e_led_me
             // step is 200 - 30 = 170 ms.
             if (MyMatrix.SpeedSnake > 3) MyMatrix.SpeedSnake = MyMatrix.SpeedSnake - 3;
             TimerLed.Interval = TimeSpan.FromMilliseconds(MyMatrix.SpeedSnake);
-            MyMatrix.SnakeLenght++;
+            MyMatrix.SnakeLength++;
             MyMatrix.SnakePoint++;
             PlaySound("SnakeBip.wav");
         }

@@ -65,19 +65,19 @@ namespace e_led_me
                         case 1: if (MyMatrix.MatrixLed[i, j] == 1) { if (!MyMatrix.InvertMode) LightONled(matrixLed[i, j]); if (MyMatrix.InvertMode) LightOFFled(matrixLed[i, j]); } break;
                         // Codes 2 and 4 to 10 set both a gradient and full size, so they ignore
                         // InvertMode.
-                        case 2: if (MyMatrix.AppsMode) LighONWhiteled(matrixLed[i, j]); break;
+                        case 2: if (MyMatrix.AppsMode) LightONWhiteled(matrixLed[i, j]); break;
                         // Code 3 is a one-shot: the light is hidden and the cell is reset to 0 in
                         // the shared grid, so from the next refresh on it is handled as a plain
                         // off light. The reset happens even when AppsMode is false, in which case
                         // the light itself is not touched on this pass.
-                        case 3: if (MyMatrix.AppsMode) LighOFFColorled(matrixLed[i, j]); MyMatrix.MatrixLed[i, j] = 0; break; //mise eteinte led couleur
-                        case 4: if (MyMatrix.AppsMode) LighONRedled(matrixLed[i, j]); break;
-                        case 5: if (MyMatrix.AppsMode) LighONBlueled(matrixLed[i, j]); break;
-                        case 6: if (MyMatrix.AppsMode) LighONGreenled(matrixLed[i, j]); break;
-                        case 7: if (MyMatrix.AppsMode) LighONYellowled(matrixLed[i, j]); break;
-                        case 8: if (MyMatrix.AppsMode) LighONMagentaled(matrixLed[i, j]); break;
-                        case 9: if (MyMatrix.AppsMode) LighONCyanled(matrixLed[i, j]); break;
-                        case 10: if (MyMatrix.AppsMode) LighONBrownled(matrixLed[i, j]); break;
+                        case 3: if (MyMatrix.AppsMode) LightOFFColorled(matrixLed[i, j]); MyMatrix.MatrixLed[i, j] = 0; break; //mise eteinte led couleur
+                        case 4: if (MyMatrix.AppsMode) LightONRedled(matrixLed[i, j]); break;
+                        case 5: if (MyMatrix.AppsMode) LightONBlueled(matrixLed[i, j]); break;
+                        case 6: if (MyMatrix.AppsMode) LightONGreenled(matrixLed[i, j]); break;
+                        case 7: if (MyMatrix.AppsMode) LightONYellowled(matrixLed[i, j]); break;
+                        case 8: if (MyMatrix.AppsMode) LightONMagentaled(matrixLed[i, j]); break;
+                        case 9: if (MyMatrix.AppsMode) LightONCyanled(matrixLed[i, j]); break;
+                        case 10: if (MyMatrix.AppsMode) LightONBrownled(matrixLed[i, j]); break;
 
                     }
                 }
@@ -120,7 +120,7 @@ namespace e_led_me
             Led.Height = 0;
         }
 
-        private void LighONWhiteled(Ellipse Led)
+        private void LightONWhiteled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientWhite;
             Led.Width = 40;
@@ -133,7 +133,7 @@ namespace e_led_me
         /// rather than the last colour code drawn. A ColorLed outside 0 to 5 keeps the current
         /// Fill.
         /// </summary>
-        private void LighOFFColorled(Ellipse Led)
+        private void LightOFFColorled(Ellipse Led)
         {
             switch (MyMatrix.ColorLed)
             {
@@ -148,46 +148,46 @@ namespace e_led_me
             Led.Height = 0;
         }
 
-        private void LighONRedled(Ellipse Led)
+        private void LightONRedled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientRed;
             Led.Width = 40;
             Led.Height = 40;
         }
-        private void LighONBlueled(Ellipse Led)
+        private void LightONBlueled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientBlue;
             Led.Width = 40;
             Led.Height = 40;
         }
-        private void LighONGreenled(Ellipse Led)
+        private void LightONGreenled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientGreen;
             Led.Width = 40;
             Led.Height = 40;
         }
-        private void LighONYellowled(Ellipse Led)
+        private void LightONYellowled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientYellow;
             Led.Width = 40;
             Led.Height = 40;
         }
 
-        private void LighONMagentaled(Ellipse Led)
+        private void LightONMagentaled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientMagenta;
             Led.Width = 40;
             Led.Height = 40;
         }
 
-        private void LighONCyanled(Ellipse Led)
+        private void LightONCyanled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientCyan;
             Led.Width = 40;
             Led.Height = 40;
         }
 
-        private void LighONBrownled(Ellipse Led)
+        private void LightONBrownled(Ellipse Led)
         {
             Led.Fill = MyMatrix.gradientBrown;
             Led.Width = 40;
@@ -197,7 +197,7 @@ namespace e_led_me
         /// <summary>
         /// Applies the colour chosen by MyMatrix.ColorLed (0 red, 1 blue, 2 green, 3 yellow, 4
         /// magenta, 5 cyan) through ColorLed. Any other value applies nothing, the same order as in
-        /// LighOFFColorled; keep the two in step.
+        /// LightOFFColorled; keep the two in step.
         /// </summary>
         private void InitColorLed()
         {

@@ -1030,7 +1030,7 @@ namespace e_led_me
             ScorePanelUpdate();
         }
 
-        private void FlashliteConstructor()
+        private void FlashlightConstructor()
         {
             InitMatrix();
             for (int i = 0; i < 20; i++)

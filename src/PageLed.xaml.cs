@@ -135,13 +135,13 @@ namespace e_led_me
             MyMatrix.Restauration();
             
             // Init matrix
-            MyMatrix my_maxtrix = new MyMatrix();
+            MyMatrix myMatrix = new MyMatrix();
             // The LED grid is 20 by 12 and is allocated before InitMatrix, which works on this
             // array.
             MyMatrix.MatrixLed = new int[20,12];
             
-            bool done = my_maxtrix.InitMatrix();
-            bool doneTwo = RefreshScreen();
+            myMatrix.InitMatrix();
+            RefreshScreen();
 
             InitColorLed();
 
@@ -261,7 +261,7 @@ namespace e_led_me
                     case 10:
                        {
                            MyMatrix.InvertMode = false;
-                           FlashliteConstructor();
+                           FlashlightConstructor();
                            break;
                        }
                     case 11:
