@@ -539,10 +539,10 @@ namespace e_led_me
         public static int[,] LetterBrack2;
         public static int[,] LetterBrac1;
         public static int[,] LetterBrac2;
-        public static int[,] LetterArray1;
-        public static int[,] LetterArray2;
-        public static int[,] LetterDoubleArray1;
-        public static int[,] LetterDoubleArray2;
+        public static int[,] LetterArrow1;
+        public static int[,] LetterArrow2;
+        public static int[,] LetterDoubleArrow1;
+        public static int[,] LetterDoubleArrow2;
         public static int[,] LetterSlash;
         public static int[,] LetterAntiSlash;
         public static int[,] LetterCircle;
@@ -558,8 +558,8 @@ namespace e_led_me
         public static int[,] LetterRound2;
         public static int[,] LetterCorner1;
         public static int[,] LetterTilde;
-        public static int[,] Letterl1;
-        public static int[,] Letterl2;
+        public static int[,] LetterAcute;
+        public static int[,] LetterGrave;
         #endregion
 
         #region "Leds Drawing Char"
@@ -570,8 +570,8 @@ namespace e_led_me
         /// </summary>
         public static int[,] ILoveYou;
         public static int[,] Smiley;
-        public static int[,] ArrayR;
-        public static int[,] ArrayL;
+        public static int[,] ArrowR;
+        public static int[,] ArrowL;
         public static int[,] Disco;
         public static int[,] Sexy;
         public static int[,] Snow;

@@ -27,11 +27,11 @@ namespace e_led_me
                     RefreshScreen();
                     break;
                 case 2:
-                    UpdateMatrixAscii(MyMatrix.ArrayR, MyMatrix.ArrayR[0, 1]);
+                    UpdateMatrixAscii(MyMatrix.ArrowR, MyMatrix.ArrowR[0, 1]);
                     RefreshScreen();
                     break;
                 case 3:
-                    UpdateMatrixAscii(MyMatrix.ArrayL, MyMatrix.ArrayL[0, 1]);
+                    UpdateMatrixAscii(MyMatrix.ArrowL, MyMatrix.ArrowL[0, 1]);
                     RefreshScreen();
                     break;
                 case 4:

@@ -131,16 +131,16 @@ namespace e_led_me
                 case ']': { UpdateMatrixLetter(MyMatrix.LetterBrack1); break; };
                 case '[': { UpdateMatrixLetter(MyMatrix.LetterBrack2); break; };
                 /* Arrays sign */
-                case '<': { UpdateMatrixLetter(MyMatrix.LetterArray2); break; };
-                case '>': { UpdateMatrixLetter(MyMatrix.LetterArray1); break; };
-                case '»': { UpdateMatrixLetter(MyMatrix.LetterDoubleArray1); break; };
-                case '«': { UpdateMatrixLetter(MyMatrix.LetterDoubleArray2); break; };
+                case '<': { UpdateMatrixLetter(MyMatrix.LetterArrow2); break; };
+                case '>': { UpdateMatrixLetter(MyMatrix.LetterArrow1); break; };
+                case '»': { UpdateMatrixLetter(MyMatrix.LetterDoubleArrow1); break; };
+                case '«': { UpdateMatrixLetter(MyMatrix.LetterDoubleArrow2); break; };
                 /* Brackets */
                 case '}': { UpdateMatrixLetter(MyMatrix.LetterBrac1); break; };
                 case '{': { UpdateMatrixLetter(MyMatrix.LetterBrac2); break; };
                 /* Slashes */
-                case '\\': { UpdateMatrixLetter(MyMatrix.LetterSlash); break; };
-                case '/': { UpdateMatrixLetter(MyMatrix.LetterAntiSlash); break; };
+                case '\\': { UpdateMatrixLetter(MyMatrix.LetterAntiSlash); break; };
+                case '/': { UpdateMatrixLetter(MyMatrix.LetterSlash); break; };
                 /* If the character is not in the array, we replace him by a space */
                 default:
                     // Any character without a case of its own is drawn as a space. An unmapped
@@ -359,10 +359,10 @@ namespace e_led_me
                     UpdateMatrixLetter(MyMatrix.LetterTilde);
                     break;
                 case '´':
-                    UpdateMatrixLetter(MyMatrix.Letterl1);
+                    UpdateMatrixLetter(MyMatrix.LetterAcute);
                     break;
                 case '`':
-                    UpdateMatrixLetter(MyMatrix.Letterl2);
+                    UpdateMatrixLetter(MyMatrix.LetterGrave);
                     break;
             }
 

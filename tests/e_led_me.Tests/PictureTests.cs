@@ -35,7 +35,7 @@ namespace e_led_me.Tests
             Device.Click("startmessage");
             Assert.Equal("/PageLed.xaml", Device.PagePath);
 
-            int[,] arrow = MyMatrix.ArrayR;
+            int[,] arrow = MyMatrix.ArrowR;
             int ms = arrow[0, 1];
             int frames = arrow[0, 0] / 2;
 
