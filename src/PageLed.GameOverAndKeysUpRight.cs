@@ -87,8 +87,8 @@ namespace e_led_me
     /// </summary>
     private void InitMatrix()
     {
-      for (int y = 0; y < 20; y++)
-      { for (int x = 0; x < 12; x++) MyMatrix.MatrixLed[y, x] = 0; }
+      for (int y = 0; y < MyMatrix.WidthMatrix; y++)
+      { for (int x = 0; x < MyMatrix.HeightMatrix; x++) MyMatrix.MatrixLed[y, x] = 0; }
     }
     #endregion
     #region User selected LED
@@ -98,9 +98,9 @@ namespace e_led_me
     /// </summary>
     private void UserSelectedLED()
     {
-      for (int i = 0; i < 12; i++)
+      for (int i = 0; i < MyMatrix.HeightMatrix; i++)
       {
-        for (int j = 0; j < 20; j++)
+        for (int j = 0; j < MyMatrix.WidthMatrix; j++)
         {
           // Each light is a 40-pixel square: column i spans TapX 40*i..40*(i+1), row j spans TapY
           // 40*j..40*(j+1). Bounds are strict, so a tap exactly on a border matches no light and

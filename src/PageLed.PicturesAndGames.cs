@@ -179,8 +179,8 @@ namespace e_led_me
             // next tick without restarting the timer.
             TimerLed.Interval = TimeSpan.FromMilliseconds(asciiSpeed);
 
-            for (int i = 0; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                     MyMatrix.MatrixLed[i, j] = asciiArt[i + MyMatrix.AsciiIndex + 1, j];
 
             MyMatrix.AsciiIndex = MyMatrix.AsciiIndex + 20;
@@ -210,8 +210,8 @@ namespace e_led_me
             //Creation of the bonus
             do
             {
-                MyMatrix.BonusPositionSnakeX = MyMatrix.RandomX.Next(20);
-                MyMatrix.BonusPositionSnakeY = MyMatrix.RandomY.Next(12);
+                MyMatrix.BonusPositionSnakeX = MyMatrix.RandomX.Next(MyMatrix.WidthMatrix);
+                MyMatrix.BonusPositionSnakeY = MyMatrix.RandomY.Next(MyMatrix.HeightMatrix);
             }
             while (MyMatrix.MatrixLed[MyMatrix.BonusPositionSnakeX, MyMatrix.BonusPositionSnakeY] != 0);
 
@@ -359,8 +359,8 @@ namespace e_led_me
         {
             MyMatrix.MatrixLed[MyMatrix.PositionSnakeX, MyMatrix.PositionSnakeY] = 11 + MyMatrix.SnakeLength;
 
-            for (int i = 0; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                 {
                     if (MyMatrix.MatrixLed[i, j] > 10)
                        MyMatrix.MatrixLed[i, j]--;
@@ -375,8 +375,8 @@ namespace e_led_me
             //Creation of the bonus
             do
             {
-                MyMatrix.BonusPositionSnakeX = MyMatrix.RandomX.Next(20);
-                MyMatrix.BonusPositionSnakeY = MyMatrix.RandomY.Next(12);
+                MyMatrix.BonusPositionSnakeX = MyMatrix.RandomX.Next(MyMatrix.WidthMatrix);
+                MyMatrix.BonusPositionSnakeY = MyMatrix.RandomY.Next(MyMatrix.HeightMatrix);
             }
             while (MyMatrix.MatrixLed[MyMatrix.BonusPositionSnakeX, MyMatrix.BonusPositionSnakeY] != 0);
 
@@ -477,8 +477,8 @@ namespace e_led_me
 
             // Scrolls every row one step toward row 0. Empty cells (0) become 3, so only wall
             // cells (1) remain obstacles.
-            for (int i = 1; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 1; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                 {
                     MyMatrix.MatrixLed[i - 1, j] = MyMatrix.MatrixLed[i, j];
                     if (MyMatrix.MatrixLed[i - 1, j] == 0)
@@ -486,7 +486,7 @@ namespace e_led_me
                 }
 
             // The incoming row 19 is read from the Space pattern at LetterIndex.
-            for (int j = 0; j < 12; j++)
+            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                 MyMatrix.MatrixLed[19, j] = MyMatrix.Space[MyMatrix.LetterIndex, j];
 
 
@@ -625,8 +625,8 @@ namespace e_led_me
         /// </summary>
         private void SimonLight(int block)
         {
-            for (int i = 0; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                 {
                     if ((block == 0 && i < 5) || (block == 1 && i > 4 && i < 15 && j > 6) || (block == 2 && i > 4 && i < 15 && j < 5) || (block == 3 && i > 14))
                         MyMatrix.MatrixLed[i, j] = 1;

@@ -26,7 +26,7 @@ namespace e_led_me
             // is the number after LED minus one, the second index 0..11 is the number after the
             // underscore minus one. Its bounds must match MyMatrix.MatrixLed, as the loops below
             // read both with the same indices up to 20 by 12.
-            System.Windows.Shapes.Ellipse[,] matrixLed = new System.Windows.Shapes.Ellipse[20, 12];
+            System.Windows.Shapes.Ellipse[,] matrixLed = new System.Windows.Shapes.Ellipse[MyMatrix.WidthMatrix, MyMatrix.HeightMatrix];
             matrixLed[0, 0] = LED1_1; matrixLed[0, 1] = LED1_2; matrixLed[0, 2] = LED1_3; matrixLed[0, 3] = LED1_4; matrixLed[0, 4] = LED1_5; matrixLed[0, 5] = LED1_6; matrixLed[0, 6] = LED1_7; matrixLed[0, 7] = LED1_8; matrixLed[0, 8] = LED1_9; matrixLed[0, 9] = LED1_10; matrixLed[0, 10] = LED1_11; matrixLed[0, 11] = LED1_12;
             matrixLed[1, 0] = LED2_1; matrixLed[1, 1] = LED2_2; matrixLed[1, 2] = LED2_3; matrixLed[1, 3] = LED2_4; matrixLed[1, 4] = LED2_5; matrixLed[1, 5] = LED2_6; matrixLed[1, 6] = LED2_7; matrixLed[1, 7] = LED2_8; matrixLed[1, 8] = LED2_9; matrixLed[1, 9] = LED2_10; matrixLed[1, 10] = LED2_11; matrixLed[1, 11] = LED2_12;
             matrixLed[2, 0] = LED3_1; matrixLed[2, 1] = LED3_2; matrixLed[2, 2] = LED3_3; matrixLed[2, 3] = LED3_4; matrixLed[2, 4] = LED3_5; matrixLed[2, 5] = LED3_6; matrixLed[2, 6] = LED3_7; matrixLed[2, 7] = LED3_8; matrixLed[2, 8] = LED3_9; matrixLed[2, 9] = LED3_10; matrixLed[2, 10] = LED3_11; matrixLed[2, 11] = LED3_12;
@@ -49,9 +49,9 @@ namespace e_led_me
             matrixLed[19, 0] = LED20_1; matrixLed[19, 1] = LED20_2; matrixLed[19, 2] = LED20_3; matrixLed[19, 3] = LED20_4; matrixLed[19, 4] = LED20_5; matrixLed[19, 5] = LED20_6; matrixLed[19, 6] = LED20_7; matrixLed[19, 7] = LED20_8; matrixLed[19, 8] = LED20_9; matrixLed[19, 9] = LED20_10; matrixLed[19, 10] = LED20_11; matrixLed[19, 11] = LED20_12;
 
 
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
             {
-                for (int j = 0; j < 12; j++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                 {
                     // Values 0 and 1 are plain on/off and honour InvertMode; values 2 to 10 are
                     // colour codes drawn only when AppsMode is set. Any other value matches no

@@ -382,8 +382,8 @@ namespace e_led_me
         {
             // The maze comes in with its walls (5) and food (2); the player starts in the middle
             // and a monster in each corner.
-            for (int i = 0; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                     MyMatrix.MatrixLed[i, j] = MyMatrix.PacmanMap[i, j];
 
             MyMatrix.PacmanPoint = 0;
@@ -487,14 +487,14 @@ namespace e_led_me
 
             // No food left: the maze fills again around the player.
             bool foodLeft = false;
-            for (int i = 0; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                     if (MyMatrix.MatrixLed[i, j] == 2)
                         foodLeft = true;
             if (!foodLeft)
             {
-                for (int i = 0; i < 20; i++)
-                    for (int j = 0; j < 12; j++)
+                for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                    for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                         if (MyMatrix.MatrixLed[i, j] == 0)
                             MyMatrix.MatrixLed[i, j] = MyMatrix.PacmanMap[i, j];
                 VibrateOn(10);
@@ -523,8 +523,8 @@ namespace e_led_me
         private void BubbleConstructor()
         {
             // The whole panel is filled with bubbles of four colours: red, blue, green, yellow.
-            for (int i = 0; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                     MyMatrix.MatrixLed[i, j] = MyMatrix.RandomX.Next(4) + 4;
 
             MyMatrix.BubblePoint = 0;
@@ -560,8 +560,8 @@ namespace e_led_me
             while (marked)
             {
                 marked = false;
-                for (int i = 0; i < 20; i++)
-                    for (int j = 0; j < 12; j++)
+                for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                    for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                         if (MyMatrix.MatrixLed[i, j] == MyMatrix.SelectedColorBubble
                             && ((i > 0 && MyMatrix.MatrixLed[i - 1, j] == -1) || (i < 19 && MyMatrix.MatrixLed[i + 1, j] == -1)
                             || (j > 0 && MyMatrix.MatrixLed[i, j - 1] == -1) || (j < 11 && MyMatrix.MatrixLed[i, j + 1] == -1)))
@@ -580,7 +580,7 @@ namespace e_led_me
             }
 
             // In each column the bubbles left come down toward row 19 and the top is emptied.
-            for (int j = 0; j < 12; j++)
+            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
             {
                 int bottom = 19;
                 for (int i = 19; i >= 0; i--)
@@ -601,8 +601,8 @@ namespace e_led_me
 
             // The game ends when no two touching bubbles share a colour.
             MyMatrix.IsGameEnd = true;
-            for (int i = 0; i < 20; i++)
-                for (int j = 0; j < 12; j++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                     if (MyMatrix.MatrixLed[i, j] != 0
                         && ((i < 19 && MyMatrix.MatrixLed[i + 1, j] == MyMatrix.MatrixLed[i, j]) || (j < 11 && MyMatrix.MatrixLed[i, j + 1] == MyMatrix.MatrixLed[i, j])))
                         MyMatrix.IsGameEnd = false;

@@ -58,21 +58,21 @@ namespace e_led_me
 
                     (BlockSelected[7] + offsetx >= 0) &&
 
-                    (BlockSelected[0] + offsety < 20) &&
+                    (BlockSelected[0] + offsety < MyMatrix.WidthMatrix) &&
 
-                    (BlockSelected[2] + offsety < 20) &&
+                    (BlockSelected[2] + offsety < MyMatrix.WidthMatrix) &&
 
-                    (BlockSelected[4] + offsety < 20) &&
+                    (BlockSelected[4] + offsety < MyMatrix.WidthMatrix) &&
 
-                    (BlockSelected[6] + offsety < 20) &&
+                    (BlockSelected[6] + offsety < MyMatrix.WidthMatrix) &&
 
-                    (BlockSelected[1] + offsetx < 12) &&
+                    (BlockSelected[1] + offsetx < MyMatrix.HeightMatrix) &&
 
-                    (BlockSelected[3] + offsetx < 12) &&
+                    (BlockSelected[3] + offsetx < MyMatrix.HeightMatrix) &&
 
-                    (BlockSelected[5] + offsetx < 12) &&
+                    (BlockSelected[5] + offsetx < MyMatrix.HeightMatrix) &&
 
-                    (BlockSelected[7] + offsetx < 12) &&
+                    (BlockSelected[7] + offsetx < MyMatrix.HeightMatrix) &&
 
                     (MyMatrix.MatrixLed[BlockSelected[0] + offsety, BlockSelected[1] + offsetx] == 0) &&
 
@@ -108,13 +108,13 @@ namespace e_led_me
 
                 //verification border droite
 
-                while (!((MyMatrix.TetrisBlock1y[0] < 12) && 
+                while (!((MyMatrix.TetrisBlock1y[0] < MyMatrix.HeightMatrix) && 
 
-                       (MyMatrix.TetrisBlock1y[1] < 12) &&
+                       (MyMatrix.TetrisBlock1y[1] < MyMatrix.HeightMatrix) &&
 
-                       (MyMatrix.TetrisBlock1y[2] < 12) &&
+                       (MyMatrix.TetrisBlock1y[2] < MyMatrix.HeightMatrix) &&
 
-                       (MyMatrix.TetrisBlock1y[3] < 12)) )
+                       (MyMatrix.TetrisBlock1y[3] < MyMatrix.HeightMatrix)) )
 
                 {
  
@@ -698,11 +698,11 @@ namespace e_led_me
 
             int NbLignTetrisOK=0;
 
-            for (int ligne = 0; ligne < 20; ligne++)
+            for (int ligne = 0; ligne < MyMatrix.WidthMatrix; ligne++)
 
             {
 
-                for (int col = 0; col < 12; col++)
+                for (int col = 0; col < MyMatrix.HeightMatrix; col++)
 
                 {
 
@@ -797,7 +797,7 @@ namespace e_led_me
 
             {
 
-                for (int j = 0; j < 12; j++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
 
                 {
 
@@ -807,7 +807,7 @@ namespace e_led_me
 
             }
 
-            for (int j = 0; j < 12; j++) MyMatrix.MatrixLed[0, j] = 0;
+            for (int j = 0; j < MyMatrix.HeightMatrix; j++) MyMatrix.MatrixLed[0, j] = 0;
 
             RefreshScreen();
 
@@ -869,7 +869,7 @@ namespace e_led_me
             // The panel string is always five characters: two left digits, a "|", and two right
             // digits. Each character fills a band of 4 rows, so 5 times 4 covers the 20 rows. For
             // example, 7 against 12 gives "07|12".
-            for (int i = 0; i < 20; i += 4)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i += 4)
             {                
                 switch (CurrentPanel[i / 4])
                 {
@@ -878,7 +878,7 @@ namespace e_led_me
 
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter1[a - i, j];
                             }
@@ -890,7 +890,7 @@ namespace e_led_me
                     case '2':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter2[a - i, j];
                             }
@@ -900,7 +900,7 @@ namespace e_led_me
                     case '3':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter3[a - i, j];
                             }
@@ -910,7 +910,7 @@ namespace e_led_me
                     case '4':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter4[a - i, j];
                             }
@@ -920,7 +920,7 @@ namespace e_led_me
                     case '5':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter5[a - i, j];
                             }
@@ -930,7 +930,7 @@ namespace e_led_me
                     case '6':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter6[a - i, j];
                             }
@@ -940,7 +940,7 @@ namespace e_led_me
                     case '7':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter7[a - i, j];
                             }
@@ -950,7 +950,7 @@ namespace e_led_me
                     case '8':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter8[a - i, j];
                             }
@@ -960,7 +960,7 @@ namespace e_led_me
                     case '9':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter9[a - i, j];
                             }
@@ -970,7 +970,7 @@ namespace e_led_me
                     case '0':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.Letter0[a - i, j];
                             }
@@ -979,7 +979,7 @@ namespace e_led_me
                     case '|':
                         for (int a = i; a < (i + 4); a++)
                         {
-                            for (int j = 0; j < 12; j++)
+                            for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                             {
                                 MyMatrix.MatrixLed[a, j] = MyMatrix.LetterPipe[a - i, j];
                             }
@@ -1033,9 +1033,9 @@ namespace e_led_me
         private void FlashlightConstructor()
         {
             InitMatrix();
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < MyMatrix.WidthMatrix; i++)
             {
-                for (int j = 0; j < 12; j++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
 
                     MyMatrix.MatrixLed[i, j] = 1;
             }

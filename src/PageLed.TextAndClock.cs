@@ -71,12 +71,12 @@ namespace e_led_me
         public bool UpdateMatrix(string text)
         {
             /* Move the input part of array in one position for scrolling mode */
-            for (int i = 1; i < 20; i++)
+            for (int i = 1; i < MyMatrix.WidthMatrix; i++)
             {
                 // MatrixLed is indexed [column, row], with 20 columns (0..19) and 12 rows (0..11).
                 // This loop copies column i into column i - 1, so column 0 is dropped and column
                 // 19 is left to be refilled.
-                for (int j = 0; j < 12; j++)
+                for (int j = 0; j < MyMatrix.HeightMatrix; j++)
                 {
                     MyMatrix.MatrixLed[i - 1, j] = MyMatrix.MatrixLed[i, j];
                 }
@@ -392,7 +392,7 @@ namespace e_led_me
         public void UpdateMatrixLetter(int[,] LetterArray)
         {
             /* Update The last array column with the choosed character */
-            for (Int16 j = 0; j < 12; j++)
+            for (Int16 j = 0; j < MyMatrix.HeightMatrix; j++)
             {
                 // Column 19 is the only column written here. UpdateMatrix has already shifted
                 // columns 1..19 one step left, so the new slice enters at the right edge and the
@@ -447,7 +447,7 @@ namespace e_led_me
             /* And we build time string */
 
             /* For each 4 columns */
-            for (Int16 i = 0; i < 20; i = (Int16)(i + 4))
+            for (Int16 i = 0; i < MyMatrix.WidthMatrix; i = (Int16)(i + 4))
             {
                 /* Check the character to add */
                 switch (HHMM[i / 4])
@@ -458,70 +458,70 @@ namespace e_led_me
                         // fixed four-column slot regardless of the width stored in [0, 0].
                         for (Int16 j = i; j < i + 4; j++)
                             /* For each Raws */
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter1[j - i, k];
                             }
                         break;
                     case '2':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter2[j - i, k];
                             }
                         break;
                     case '3':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter3[j - i, k];
                             }
                         break;
                     case '4':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter4[j - i, k];
                             }
                         break;
                     case '5':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter5[j - i, k];
                             }
                         break;
                     case '6':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter6[j - i, k];
                             }
                         break;
                     case '7':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter7[j - i, k];
                             }
                         break;
                     case '8':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter8[j - i, k];
                             }
                         break;
                     case '9':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter9[j - i, k];
                             }
                         break;
                     case '0':
                         for (Int16 j = i; j < i + 4; j++)
-                            for (Int16 k = 0; k < 12; k++)
+                            for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                             {
                                 MyMatrix.MatrixLed[j, k] = MyMatrix.Letter0[j - i, k];
                             }
@@ -534,10 +534,10 @@ namespace e_led_me
                         for (Int16 j = i; j < i + 4; j++)
                         {
                             if (MyMatrix.ClockSeparator)
-                                for (Int16 k = 0; k < 12; k++)
+                                for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                                     MyMatrix.MatrixLed[j, k] = MyMatrix.LetterDou[j - i, k];
                             else
-                                for (Int16 k = 0; k < 12; k++)
+                                for (Int16 k = 0; k < MyMatrix.HeightMatrix; k++)
                                     MyMatrix.MatrixLed[j, k] = 0;
                         }
                         break;

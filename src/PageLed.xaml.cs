@@ -138,7 +138,7 @@ namespace e_led_me
             MyMatrix myMatrix = new MyMatrix();
             // The LED grid is 20 by 12 and is allocated before InitMatrix, which works on this
             // array.
-            MyMatrix.MatrixLed = new int[20,12];
+            MyMatrix.MatrixLed = new int[MyMatrix.WidthMatrix, MyMatrix.HeightMatrix];
             
             myMatrix.InitMatrix();
             RefreshScreen();
