@@ -18,7 +18,7 @@ namespace e_led_me
         /// </summary>
         private void InitMatrixSimon()
         {
-            #region square_1
+            #region Brushes
 
             // Every call appends new stops to the shared MyMatrix gradients and never clears the
             // existing ones. A second call leaves each gradient holding duplicate stops, so any

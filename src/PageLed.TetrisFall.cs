@@ -93,7 +93,7 @@ namespace e_led_me
             switch (MyMatrix.CurrentTetrisBlock)
             { 
                 
-                //Line
+                //Square
 
                 case 0:
                     // Only cells 2 and 3 are tested below, and only x[2] is range-checked; x grows
@@ -122,6 +122,8 @@ namespace e_led_me
                     }
                     break;
 
+                //Line
+
                 case 1:
                     // Only cell 3 is tested, so this case relies on cell 3 being the lowest cell
                     // and the other three sitting above it in the same column.
@@ -140,8 +142,6 @@ namespace e_led_me
                         NewTetrisPiece();
                     }
                     break;
-
-                //Square
 
                 case 2:
                     // All four cells are tested but only x[0] is bounded; the other cells' x+1
@@ -164,7 +164,7 @@ namespace e_led_me
                     break;
 
 
-                    //Elle
+                    //Zigzags
 
                 case 3:
                 // Cases 3 and 5 share the same test of cells 0, 2 and 3, so both rotations must
@@ -206,7 +206,7 @@ namespace e_led_me
                     }
                     break;
 
-                    //J
+                    //T
 
                 case 7:
                     // The bound is checked on x[0], so cell 0 must be a lowest cell in this
@@ -282,6 +282,8 @@ namespace e_led_me
                     }
                     break;
 
+                    //J
+
                 case 11:
                     // The bound is on x[1] rather than x[3], so cell 1 must hold the greatest x;
                     // cells 1, 2 and 3 are the ones tested.
@@ -300,8 +302,6 @@ namespace e_led_me
                         NewTetrisPiece();
                     }
                     break;
-
-                    //L
 
                 case 12:
                     // Cells 0 and 1 lead here and x[0] is the bound; the other two cells are
@@ -358,6 +358,8 @@ namespace e_led_me
                     }
                     break;
 
+                    //L
+
                 case 15:
                     // Cells 0, 1 and 2 are tested, with x[1] as the bound.
                     if (MyMatrix.TetrisBlock1x[1] < 19 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[2] + 1, MyMatrix.TetrisBlock1y[2]] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[1] + 1, MyMatrix.TetrisBlock1y[1]] == 0 && MyMatrix.MatrixLed[MyMatrix.TetrisBlock1x[0] + 1, MyMatrix.TetrisBlock1y[0]] == 0)
@@ -375,8 +377,6 @@ namespace e_led_me
                         NewTetrisPiece();
                     }
                     break;
-
-                    //S
 
                 case 16:
                     // Cells 3 and 0 are tested, with x[3] as the bound.
