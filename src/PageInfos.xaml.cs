@@ -1,12 +1,8 @@
-#region
-
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Tasks;
-
-#endregion
 
 namespace e_led_me
 {
@@ -37,8 +33,8 @@ namespace e_led_me
 
 		private void button3_Click(object sender, RoutedEventArgs e)
 		{
-			var _markets = new MarketplaceReviewTask();
-			_markets.Show();
+			var marketplaceReviewTask = new MarketplaceReviewTask();
+			marketplaceReviewTask.Show();
 		}
 
 		private void button4_Click(object sender, RoutedEventArgs e)

@@ -1047,9 +1047,9 @@ namespace e_led_me
             // The generator is reseeded from the clock on each toss. The tick count is cast to
             // int, so only its low bits feed the seed.
             MyMatrix.RandomX = new System.Random((int)System.DateTime.Now.Ticks);
-            int JeuPileQuFace = MyMatrix.RandomX.Next(2);
+            int JeuPileOuFace = MyMatrix.RandomX.Next(2);
             // Next(2) returns only 0 or 1, so exactly one face is drawn on each call.
-            if (JeuPileQuFace == 0)
+            if (JeuPileOuFace == 0)
             {
                 InitMatrix();
                 RefreshScreen();
@@ -1057,7 +1057,7 @@ namespace e_led_me
                 UpdateMatrixAscii(MyMatrix.HeadsortailsHead, MyMatrix.HeadsortailsHead[0, 1]);
                 RefreshScreen();
             }
-            if (JeuPileQuFace == 1)
+            if (JeuPileOuFace == 1)
             {
                 InitMatrix();
                 RefreshScreen();
